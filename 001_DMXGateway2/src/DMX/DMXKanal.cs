@@ -1,0 +1,6 @@
+using System.Xml.Serialization;
+using KNXBasics;
+
+namespace DMXGateway2.DMX
+{
+}
