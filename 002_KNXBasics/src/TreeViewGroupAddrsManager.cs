@@ -135,7 +135,7 @@ namespace KNXBasics
       m_TreeView.ImageList = m_ImageList;
       // Magenta pixels in the resource images are drawn transparent.
       m_ImageList.TransparentColor = System.Drawing.Color.Magenta;
-      // Images get indices 0 to 4 in the order they are added. Nodes use (int)enuTVImg values as
+      // Images get indices 0 to 4 in the order they are added. Nodes use (int)KNXGaIconStatus values as
       // ImageIndex, so this order must stay in step with that enum.
       m_ImageList.Images.Add((0).ToString(), Resources.GARoot);
       m_ImageList.Images.Add((1).ToString(), Resources.GAMain);
@@ -493,7 +493,7 @@ namespace KNXBasics
       m_TreeView.Nodes.Clear();
       TreeNode _tn = new TreeNode();
       _tn.ContextMenuStrip = m_cmenuRoot;
-      _tn.ImageIndex = (int)enuTVImg.Root;
+      _tn.ImageIndex = (int)KNXGaIconStatus.Root;
       _tn.SelectedImageIndex = _tn.ImageIndex;
       _tn.Text = m_Title;
       _tn.Expand();
@@ -569,7 +569,7 @@ namespace KNXBasics
       {
         _tn.ContextMenuStrip = m_cmenuMain3stufig;
       }
-      _tn.ImageIndex = (int)enuTVImg.Main;
+      _tn.ImageIndex = (int)KNXGaIconStatus.Main;
       _tn.SelectedImageIndex = _tn.ImageIndex;
       _tn.Text = _Group.ToString(m_Is2Stufig);
       _tn.Tag = _Group;
@@ -606,7 +606,7 @@ namespace KNXBasics
           continue;
         TreeNode _tnMiddle = new TreeNode();
         _tnMiddle.ContextMenuStrip = m_cmenuMiddle;
-        _tnMiddle.ImageIndex = (int)enuTVImg.Middle;
+        _tnMiddle.ImageIndex = (int)KNXGaIconStatus.Middle;
         _tnMiddle.SelectedImageIndex = _tnMiddle.ImageIndex;
         _tnMiddle.Text = _Group.ToString();
         _tnMiddle.Tag = _Group;
@@ -643,11 +643,11 @@ namespace KNXBasics
           // sub node is created or refreshed, so all these places must agree.
           if (sug.Type == KNXObjectType.undefined)
           {
-            _tnSub.ImageIndex = (int)enuTVImg.SubUndef;
+            _tnSub.ImageIndex = (int)KNXGaIconStatus.undef;
           }
           else
           {
-            _tnSub.ImageIndex = (int)enuTVImg.Sub;
+            _tnSub.ImageIndex = (int)KNXGaIconStatus.Sub;
           }
           _tnSub.SelectedImageIndex = _tnSub.ImageIndex;
           _tnSub.Text = sug.ToString(m_GroupAddrs.Is2Stufig);
@@ -677,11 +677,11 @@ namespace KNXBasics
           _tnSub.ContextMenuStrip = m_cmenuSub;
           if (sug.Type == KNXObjectType.undefined)
           {
-            _tnSub.ImageIndex = (int)enuTVImg.SubUndef;
+            _tnSub.ImageIndex = (int)KNXGaIconStatus.undef;
           }
           else
           {
-            _tnSub.ImageIndex = (int)enuTVImg.Sub;
+            _tnSub.ImageIndex = (int)KNXGaIconStatus.Sub;
           }
           _tnSub.SelectedImageIndex = _tnSub.ImageIndex;
           _tnSub.Text = sug.ToString(m_GroupAddrs.Is2Stufig);
@@ -739,11 +739,11 @@ namespace KNXBasics
       _tn.Text = _sgrp.ToString();
       if (_sgrp.Type == KNXObjectType.undefined)
       {
-        _tn.ImageIndex = (int)enuTVImg.SubUndef;
+        _tn.ImageIndex = (int)KNXGaIconStatus.undef;
       }
       else
       {
-        _tn.ImageIndex = (int)enuTVImg.Sub;
+        _tn.ImageIndex = (int)KNXGaIconStatus.Sub;
       }
       _tn.SelectedImageIndex = _tn.ImageIndex;
     }
@@ -807,11 +807,11 @@ namespace KNXBasics
         return false;
       if (_sgrp.Type == KNXObjectType.undefined)
       {
-        tnString.ImageIndex = (int)enuTVImg.SubUndef;
+        tnString.ImageIndex = (int)KNXGaIconStatus.undef;
       }
       else
       {
-        tnString.ImageIndex = (int)enuTVImg.Sub;
+        tnString.ImageIndex = (int)KNXGaIconStatus.Sub;
       }
       tnString.SelectedImageIndex = tnString.ImageIndex;
       tnString.Text = _sgrp.ToString(m_GroupAddrs.Is2Stufig);
