@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using DMXGateway2.DMX;
 using DMXGateway2.ALBEZO;
 using DMXGateway2.ALBEZO.Sprache;
-using DMXGateway2.ALBEZO.ImportExport;
 using DMXGateway2.KNX;
 
 namespace DMXGateway2

@@ -727,7 +727,7 @@ namespace DMXGateway2
 
             NewDataRow = m_DataTable.NewRow();
             // A channel with no bus object gets "-" instead of a number.
-            if (dmxKanal.knxObject.Type == KB.KNXObjectType.Empty)
+            if (dmxKanal.knxObject.Type == KB.KNXObjectType.Master)
             {
               NewDataRow[0] = "-";
             }
@@ -777,7 +777,7 @@ namespace DMXGateway2
             KanalNr = dmxGruppe.StartKanal + dmxKanal.OffsetKanalNr + 1;
 
             NewDataRow = m_DataTable.NewRow();
-            if (dmxKanal.knxObject.Type == KB.KNXObjectType.Empty)
+            if (dmxKanal.knxObject.Type == KB.KNXObjectType.Master)
             {
               NewDataRow[0] = "-";
             }

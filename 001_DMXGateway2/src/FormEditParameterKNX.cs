@@ -230,7 +230,7 @@ namespace DMXGateway2
 			int Area = 0;
 			int Line = 0;
 			int Device = 0;
-			KNXPhysAddr.Split(this.m_Parameter.PhysAddr.Value, ref Area, ref Line, ref Device);
+			KNXPhysAddr.Split(this.m_Parameter.PhysAddr.Value, out Area, out Line, out Device);
 			this.numericUpDownArea.Value = Area;
 			this.numericUpDownLine.Value = Line;
 			this.numericUpDownDevice.Value = Device;
@@ -242,7 +242,7 @@ namespace DMXGateway2
 			int Area = Convert.ToInt32(this.numericUpDownArea.Value);
 			int Line = Convert.ToInt32(this.numericUpDownLine.Value);
 			int Device = Convert.ToInt32(this.numericUpDownDevice.Value);
-			KNXPhysAddr.Merge(ref nPhysAddr, Area, Line, Device);
+			KNXPhysAddr.Merge(out nPhysAddr, Area, Line, Device);
 			if (this.m_Parameter.PhysAddr.Value != nPhysAddr)
 			{
 				// The shared parameter object is changed directly. The caller sees the new address

@@ -6,12 +6,8 @@ using System.Reflection;
 using ALBEZO;
 
 using DMXGateway2.ALBEZO;
-using DMXGateway2.ALBEZO.Win32;
 
-using DMXGateway2.ALBEZO.Setup;
-using DMXGateway2.ALBEZO.Language;
 
-using DMXGateway2.ALBEZO.DockPanel;
 
 using DMXGateway2.KNX;
 

@@ -13,7 +13,6 @@ using DMXGateway2.IP;
 using DMXGateway2.KNX;
 using DMXGateway2.DMX;
 using DMXGateway2.DMXGate;
-using DMXGateway2.ALBEZO.XmlISO;
 using DMXGateway2.ALBEZO.Log;
 using DMXGateway2.ALBEZO.Sprache;
 using KNXBasics;
@@ -648,7 +647,7 @@ namespace DMXGateway2 {
     private bool pruefeKnxObjectForDragAndDrop (SubGroup _SubGroup, KNXObject _KnxObject) {
       // Null ist nicht definiert und kann also per DragAndDrop mit jedem knxObject kompatibel sein
       bool IsTypeCompatible = (_SubGroup.Type == _KnxObject.Type);
-      if (_SubGroup.Type == KNXObjectType.Undefined) {
+      if (_SubGroup.Type == KNXObjectType.undefined) {
         IsTypeCompatible = true;
       }//if
       if (!IsTypeCompatible) {
@@ -697,7 +696,7 @@ namespace DMXGateway2 {
       KNXObject _KnxObject = destNode.Tag as KNXObject;
       if (_KnxObject != null) {
         bool IsTypeCompatible = (_subGroup.Type == _KnxObject.Type);
-        if (_subGroup.Type == KNXObjectType.Undefined) {
+        if (_subGroup.Type == KNXObjectType.undefined) {
           IsTypeCompatible = true;
         }//if
         if (!IsTypeCompatible) {
@@ -797,7 +796,7 @@ namespace DMXGateway2 {
       // empty group counts as INT1.
       bool IsINT1 = true;
       foreach (DMXKanal _knx in _dmxGruppe.liKanal) {
-        if (_knx.knxObject.Type != KNXObjectType.INT1) {
+        if (_knx.knxObject.Type != KNXObjectType.Wert) {
           IsINT1 = false;
         }//if
       }//foreach

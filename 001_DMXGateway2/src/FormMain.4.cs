@@ -113,7 +113,7 @@ namespace DMXGateway2
 			{
 				// A group address with no type yet takes the type of the object it is first linked
 				// to, and its tree entry is refreshed to show that type.
-				if (_SubGroup.Type == DataPointBaseType.UNKNOWN)
+				if (_SubGroup.Type == KNXObjectType.undefined)
 				{
 					_SubGroup.Type = _KNXObject.Type;
 					m_TreeViewGroupAddrsManager.Update(_SubGroup);
@@ -526,17 +526,5 @@ namespace DMXGateway2
 
 		#endregion
 
-		#region Dispose
-
-		protected override void Dispose(bool disposing)
-		{
-			if (disposing && (components != null))
-			{
-				components.Dispose();
-			}
-			base.Dispose(disposing);
-		}
-
-		#endregion
 	}
 }

@@ -8,12 +8,9 @@ using System.IO;
 using ProfileInfo;
 using DMXGateway2.ALBEZO.Log;
 using DMXGateway2.ALBEZO.Sprache;
-using DMXGateway2.ALBEZO.Compiler;
-using DMXGateway2.ALBEZO.Options;
 using DMXGateway2.DMX;
 using DMXGateway2.KNX;
 using KNXBasics;
-using DMXGateway2.Konfiguration;
 
 namespace DMXGateway2
 {
@@ -75,7 +72,6 @@ namespace DMXGateway2
         #endregion
         #region controls
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.MenuStrip menuStripMain;
         private System.Windows.Forms.StatusStrip statusStripMain;
         private System.Windows.Forms.ToolStripMenuItem menuFile;

@@ -1423,7 +1423,7 @@ namespace DMXGateway2
                     dmxKanal.knxObject.Name = "KNXObjekt8Bit";
                     dmxKanal.knxObject.ObjectNr = i;
                     dmxKanal.knxObject.Type = knxTypFlags.Type;
-                    dmxKanal.knxObject.Priority = KNXPriority.Normal;
+                    dmxKanal.knxObject.Priority = KNXPriority.Low;
                     dmxKanal.knxObject.Flags.Communication = knxTypFlags.Communication;
                     dmxKanal.knxObject.Flags.Read = knxTypFlags.Read;
                     dmxKanal.knxObject.Flags.Write = knxTypFlags.Write;
@@ -1495,7 +1495,7 @@ namespace DMXGateway2
                         getKnxObject(m_KNXObjectTabelle, addrGruppe, liKNXAddrRef);
 
                     // Add to List
-                    if (knxObject.Type == KNXObjectType.UInt8)
+                    if (knxObject.Type == KNXObjectType.Master)
                     {
                         act.knxMasterObject = knxObject;
                         act.liMasterGrpRefs = liKNXAddrRef;
@@ -1611,7 +1611,7 @@ namespace DMXGateway2
                 UInt16 addr = m_AddressTabelle.GetGrpAddr(iGrpAdr);
 
                 String text = "";
-                KNXObjectType type = KNXObjectType.Bit;
+                KNXObjectType type = KNXObjectType.Schalter;
                 if (_IsMaster == true)
                 {
                     // Only a master has a KNX object table from which to derive the address type.

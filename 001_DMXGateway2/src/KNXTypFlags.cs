@@ -48,15 +48,15 @@ namespace DMXGateway2
 				switch (Value & 0xC0)
 				{
 					case 0x00:
-						return KNXObjectType.Bool;
+						return KNXObjectType.Schalter;
 					case 0x40:
-						return KNXObjectType.Nibble;
+						return KNXObjectType.Dimmer;
 					case 0x80:
-						return KNXObjectType.Byte;
+						return KNXObjectType.Wert;
 					case 0xC0:
-						return KNXObjectType.Scene;
+						return KNXObjectType.Master;
 					default:
-						return KNXObjectType.Undefined;
+						return KNXObjectType.undefined;
 				}
 			}
 		}

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using DMXGateway2.DMX;
 using DMXGateway2.ALBEZO;
-using DMXGateway2.ALBEZO.ImportExport;
 using DMXGateway2.KNX;
 using KNXBasics;
 

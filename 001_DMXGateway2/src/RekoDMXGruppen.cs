@@ -106,16 +106,16 @@ namespace DMXGateway2
 					p_DmxKanal = new DMXKanal();
 					switch (p_DmxKanal.knxObject.Type)
 					{
-						case KNXBasics.KNXObjectType.Byte:
+						case KNXBasics.KNXObjectType.Wert:
 							p_DmxKanal.KanalName = "DMXKanal8Bit";
 							break;
-						case KNXBasics.KNXObjectType.Nibble:
+						case KNXBasics.KNXObjectType.Dimmer:
 							p_DmxKanal.KanalName = "DMXKanal4Bit";
 							break;
-						case KNXBasics.KNXObjectType.Bool:
+						case KNXBasics.KNXObjectType.Schalter:
 							p_DmxKanal.KanalName = "DMXKanal1Bit";
 							break;
-						case KNXBasics.KNXObjectType.Scene:
+						case KNXBasics.KNXObjectType.Master:
 							p_DmxKanal.KanalName = "DMXKanalMaster";
 							break;
 					}
@@ -183,16 +183,16 @@ namespace DMXGateway2
 					p_DmxKanal = new DMXKanal();
 					switch (p_DmxKanal.knxObject.Type)
 					{
-						case KNXBasics.KNXObjectType.Byte:
+						case KNXBasics.KNXObjectType.Wert:
 							p_DmxKanal.KanalName = "DMXKanal8Bit";
 							break;
-						case KNXBasics.KNXObjectType.Nibble:
+						case KNXBasics.KNXObjectType.Dimmer:
 							p_DmxKanal.KanalName = "DMXKanal4Bit";
 							break;
-						case KNXBasics.KNXObjectType.Bool:
+						case KNXBasics.KNXObjectType.Schalter:
 							p_DmxKanal.KanalName = "DMXKanal1Bit";
 							break;
-						case KNXBasics.KNXObjectType.Scene:
+						case KNXBasics.KNXObjectType.Master:
 							p_DmxKanal.KanalName = "DMXKanalMaster";
 							break;
 					}

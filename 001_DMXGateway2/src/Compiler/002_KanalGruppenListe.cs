@@ -70,7 +70,7 @@ namespace DMXGateway2.Compiler
 		{
 			foreach (DMXKanal dmxKanal in dmxGruppe.liKanal)
 			{
-				if (dmxKanal.knxObject.Type == KNXBasics.KNXObjectType.Schaltobjekt)
+				if (dmxKanal.knxObject.Type == KNXBasics.KNXObjectType.Master)
 				{
 					continue;
 				}
@@ -109,7 +109,7 @@ namespace DMXGateway2.Compiler
 			{
 				// Switch objects act as the group master and add no channel of their own; every
 				// other channel goes into the master list.
-				if (dmxKanal.knxObject.Type != KNXBasics.KNXObjectType.Schaltobjekt)
+				if (dmxKanal.knxObject.Type != KNXBasics.KNXObjectType.Master)
 				{
 					int dmxNr = dmxGruppe.StartKanal + dmxKanal.OffsetKanalNr;
 

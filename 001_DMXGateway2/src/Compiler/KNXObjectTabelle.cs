@@ -43,9 +43,9 @@ namespace DMXGateway2.Compiler
       switch (b)
       {
         case 0:
-          return KNXObjectType.Schalten;
+          return KNXObjectType.Schalter;
         case 1:
-          return KNXObjectType.Dimmen;
+          return KNXObjectType.Dimmer;
         case 2:
           return KNXObjectType.Wert;
         case 3:
@@ -77,8 +77,8 @@ namespace DMXGateway2.Compiler
         b = 0;
         switch (knxObj.Type)
         {
-          case KNXObjectType.Schalten: b = 0x00; break;
-          case KNXObjectType.Dimmen: b |= 0x40; break;
+          case KNXObjectType.Schalter: b = 0x00; break;
+          case KNXObjectType.Dimmer: b |= 0x40; break;
           case KNXObjectType.Wert: b |= 0x80; break;
           case KNXObjectType.Master: b |= 0xc0; break;
         }

@@ -70,7 +70,7 @@ namespace DMXGateway2.Compiler {
         foreach (DMXKanal dmxk in dmxg.liKanal) {
           // Float objects are skipped completely: they get no object number and no table entry, so
           // the 0xC0 case below is never reached from this loop.
-          if (dmxk.knxObject.Type != KNXObjectType.Float) {
+          if (dmxk.knxObject.Type != KNXObjectType.Master) {
             // Object numbers run from 0 across all groups in list order and are assigned even when
             // the channel falls outside the table.
             dmxk.knxObject.ObjectNr = iKNXObjectNr++;
@@ -85,15 +85,15 @@ namespace DMXGateway2.Compiler {
               // The top two bits hold the type: Bit1 = 0, Bit4 = 1, Bit8 = 2, Float = 3; the lower
               // six bits hold the flags, as read back by DebugDisassemble.
               switch (knxo.Type) {
-                case KNXObjectType.Bit1:
+                case KNXObjectType.Schalter:
                   break;
-                case KNXObjectType.Bit4:
+                case KNXObjectType.Dimmer:
                   TypFlags |= 0x40;
                   break;
-                case KNXObjectType.Bit8:
+                case KNXObjectType.Wert:
                   TypFlags |= 0x80;
                   break;
-                case KNXObjectType.Float:
+                case KNXObjectType.Master:
                   TypFlags |= 0xC0;
                   break;
               }

@@ -191,7 +191,7 @@ namespace DMXGateway2.DMX
 			this.textBoxName.Text = this.m_DMXKanalAlt.Name;
 			// A 1-bit object has no channel number. The spinner is pinned to -1 and hidden, and OK
 			// leaves OffsetKanalNr untouched.
-			if (this.m_DMXKanalAlt.knxObject.Type == KNXBasics.KNXObjectType.KNXU1BIT)
+			if (this.m_DMXKanalAlt.knxObject.Type == KNXBasics.KNXObjectType.Master)
 			{
 				this.numericUpDownOffsetKanal.Minimum = -1;
 				this.numericUpDownOffsetKanal.Maximum = -1;
@@ -220,7 +220,7 @@ namespace DMXGateway2.DMX
 		private void buttonOk_Click(object sender, System.EventArgs e)
 		{
 			bool bchanged = false;
-			if (this.m_DMXKanalAlt.knxObject.Type != KNXBasics.KNXObjectType.KNXU1BIT)
+			if (this.m_DMXKanalAlt.knxObject.Type != KNXBasics.KNXObjectType.Master)
 			{
 				int i = Convert.ToInt32(this.numericUpDownOffsetKanal.Value);
 				// This is the inverse of the display mapping. With StartKanal 10, a shown value of

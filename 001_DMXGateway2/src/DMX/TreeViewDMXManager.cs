@@ -756,13 +756,13 @@ namespace DMXGateway2.DMX
                 case KNXObjectType.Master:
                     tnChannel.ImageIndex = (int)DMXIconStatus.Master;
                     break;
-                case KNXObjectType.OneBit:
+                case KNXObjectType.Schalter:
                     tnChannel.ImageIndex = (int)DMXIconStatus.Channel1Bit;
                     break;
-                case KNXObjectType.FourBit:
+                case KNXObjectType.Dimmer:
                     tnChannel.ImageIndex = (int)DMXIconStatus.Channel4Bit;
                     break;
-                case KNXObjectType.EightBit:
+                case KNXObjectType.Wert:
                     tnChannel.ImageIndex = (int)DMXIconStatus.Channel8Bit;
                     break;
                 default:

@@ -143,15 +143,15 @@ namespace DMXGateway2.DMXGate
             // grouped.
             if (_Data.KNXGrpAddr != 0xFFFF)
             {
-                KNXObjectType type = KNXObjectType.Unknown;
+                KNXObjectType type = KNXObjectType.undefined;
                 // Only codes 1 and 2 are mapped; any other code leaves the type Unknown.
                 switch (_Data.KNXTyp)
                 {
                     case 1:
-                        type = KNXObjectType.Bit;
+                        type = KNXObjectType.Schalter;
                         break;
                     case 2:
-                        type = KNXObjectType.ByteUInt32;
+                        type = KNXObjectType.Wert;
                         break;
                 }
 
@@ -192,10 +192,10 @@ namespace DMXGateway2.DMXGate
                 switch (DGTGroup.KNXTyp)
                 {
                     case 1:
-                        knxObject.Type = KNXObjectType.Bit;
+                        knxObject.Type = KNXObjectType.Schalter;
                         break;
                     case 2:
-                        knxObject.Type = KNXObjectType.ByteUInt32;
+                        knxObject.Type = KNXObjectType.Wert;
                         break;
                 }
 

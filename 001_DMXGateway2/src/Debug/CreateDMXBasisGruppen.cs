@@ -128,7 +128,7 @@ namespace DMXGateway2.Debug
             DMXKanal sKanal = new DMXKanal();
             sKanal.KanalName = "DMXKanal" + pBase;
             sKanal.knxObject.Name = "KNXObjekt" + pBase;
-            sKanal.knxObject.Type = KNXObjectType.DataType2Byte;
+            sKanal.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanal);
 
             Speichern(pSystemCfg, sDMXGruppe);
@@ -150,7 +150,7 @@ namespace DMXGateway2.Debug
             DMXKanal sKanal = new DMXKanal();
             sKanal.KanalName = "DMXKanal" + pBase;
             sKanal.knxObject.Name = "KNXObjekt" + pBase;
-            sKanal.knxObject.Type = KNXObjectType.DataType1ByteUnsigned;
+            sKanal.knxObject.Type = KNXObjectType.Dimmer;
             sDMXGruppe.Add(sKanal);
 
             Speichern(pSystemCfg, sDMXGruppe);
@@ -171,7 +171,7 @@ namespace DMXGateway2.Debug
             DMXKanal sKanal = new DMXKanal();
             sKanal.KanalName = "DMXKanal" + pBase;
             sKanal.knxObject.Name = "KNXObjekt" + pBase;
-            sKanal.knxObject.Type = KNXObjectType.DataType1BitBool;
+            sKanal.knxObject.Type = KNXObjectType.Schalter;
             sDMXGruppe.Add(sKanal);
 
             Speichern(pSystemCfg, sDMXGruppe);
@@ -193,25 +193,25 @@ namespace DMXGateway2.Debug
             DMXKanal sKanal = new DMXKanal();
             sKanal.KanalName = "DMXKanalMaster";
             sKanal.knxObject.Name = "KNXObjektMaster";
-            sKanal.knxObject.Type = KNXObjectType.DataType3BitControlled;
+            sKanal.knxObject.Type = KNXObjectType.Master;
             sDMXGruppe.Add(sKanal);
 
             DMXKanal sKanalRot = new DMXKanal();
             sKanalRot.KanalName = "DMXKanalRot";
             sKanalRot.knxObject.Name = "KNXObjektRot";
-            sKanalRot.knxObject.Type = KNXObjectType.DataType2Byte;
+            sKanalRot.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalRot);
 
             DMXKanal sKanalGruen = new DMXKanal();
             sKanalGruen.KanalName = "DMXKanalGruen";
             sKanalGruen.knxObject.Name = "KNXObjektGruen";
-            sKanalGruen.knxObject.Type = KNXObjectType.DataType2Byte;
+            sKanalGruen.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalGruen);
 
             DMXKanal sKanalBlau = new DMXKanal();
             sKanalBlau.KanalName = "DMXKanalBlau";
             sKanalBlau.knxObject.Name = "KNXObjektBlau";
-            sKanalBlau.knxObject.Type = KNXObjectType.DataType2Byte;
+            sKanalBlau.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalBlau);
 
             Speichern(pSystemCfg, sDMXGruppe);
@@ -232,31 +232,31 @@ namespace DMXGateway2.Debug
             DMXKanal sKanal = new DMXKanal();
             sKanal.KanalName = "DMXKanalMaster";
             sKanal.knxObject.Name = "KNXObjektMaster";
-            sKanal.knxObject.Type = KNXObjectType.DataType3BitControlled;
+            sKanal.knxObject.Type = KNXObjectType.Master;
             sDMXGruppe.Add(sKanal);
 
             DMXKanal sKanalRot = new DMXKanal();
             sKanalRot.KanalName = "DMXKanalRot";
             sKanalRot.knxObject.Name = "KNXObjektRot";
-            sKanalRot.knxObject.Type = KNXObjectType.DataType2Byte;
+            sKanalRot.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalRot);
 
             DMXKanal sKanalGruen = new DMXKanal();
             sKanalGruen.KanalName = "DMXKanalGruen";
             sKanalGruen.knxObject.Name = "KNXObjektGruen";
-            sKanalGruen.knxObject.Type = KNXObjectType.DataType2Byte;
+            sKanalGruen.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalGruen);
 
             DMXKanal sKanalBlau = new DMXKanal();
             sKanalBlau.KanalName = "DMXKanalBlau";
             sKanalBlau.knxObject.Name = "KNXObjektBlau";
-            sKanalBlau.knxObject.Type = KNXObjectType.DataType2Byte;
+            sKanalBlau.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalBlau);
 
             DMXKanal sKanalWeiss = new DMXKanal();
             sKanalWeiss.KanalName = "DMXKanalWeiss";
             sKanalWeiss.knxObject.Name = "KNXObjektWeiss";
-            sKanalWeiss.knxObject.Type = KNXObjectType.DataType2Byte;
+            sKanalWeiss.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalWeiss);
 
             Speichern(pSystemCfg, sDMXGruppe);

@@ -180,7 +180,7 @@ namespace DMXGateway2.Debug
       DMXKanal _Kanal = new DMXKanal();
       _Kanal.KanalName = "DMXKanal" + _Base;
       _Kanal.knxObject.Name = "KNXObjekt" + _Base;
-      _Kanal.knxObject.Type = KNXBasics.KNXObjectType.Dimmen;
+      _Kanal.knxObject.Type = KNXBasics.KNXObjectType.Dimmer;
       Speichern(_Datei, _Kanal);
     }
     /// <summary>
@@ -193,7 +193,7 @@ namespace DMXGateway2.Debug
       DMXKanal _Kanal = new DMXKanal();
       _Kanal.KanalName = "DMXKanal" + _Base;
       _Kanal.knxObject.Name = "KNXObjekt" + _Base;
-      _Kanal.knxObject.Type = KNXBasics.KNXObjectType.Schalten;
+      _Kanal.knxObject.Type = KNXBasics.KNXObjectType.Schalter;
       Speichern(_Datei, _Kanal);
     }
   }

@@ -1,5 +1,5 @@
 using System;
-using ProfileInfo4;
+using ProfileInfo;
 
 namespace DMXGateway2.IP
 {

@@ -142,14 +142,14 @@ namespace DMXGateway2.KNX
                 EditKNXSubGroupdress(this, new EditKNXSubGroup(_alt, _neu));
             }
         }
-        private KNXObjectType m_DMXrefKNXType = KNXObjectType.Unassigned;
+        private KNXObjectType m_DMXrefKNXType = KNXObjectType.undefined;
 
         #region Constructor
 
         public FormEditGroupaddress(ProfileInfo4 _Profile, DMX2Sprache _Sprache, DMX2Texte _DMX2Texte, DMX2Projekt _DMX2Projekt, MainGroup _MainGroup, Boolean _IsEditor)
         {
 
-            m_DMXrefKNXType = KNXObjectType.Unassigned;
+            m_DMXrefKNXType = KNXObjectType.undefined;
 
             m_Profile = _Profile;
             m_MainGroup = _MainGroup;
@@ -181,11 +181,11 @@ namespace DMXGateway2.KNX
             {
                 // The split depends on the project's address scheme. The three-level form fills
                 // main, middle and sub; the two-level form leaves m_vMiddle at its default of 0.
-                GroupAddrs.SplitSubgroupValue(_MainGroup.Value, ref m_vMain, ref m_vMiddle, ref m_vSub);
+                GroupAddrs.SplitSubgroupValue(_MainGroup.Value, out m_vMain, out m_vMiddle, out m_vSub);
             }
             else
             {
-                GroupAddrs.SplitSubgroupValue(_MainGroup.Value, ref m_vMain, ref m_vSub);
+                GroupAddrs.SplitSubgroupValue(_MainGroup.Value, out m_vMain, out m_vSub);
             }
 
             labelMain.Enabled = true;
@@ -229,7 +229,7 @@ namespace DMXGateway2.KNX
         public FormEditGroupaddress(ProfileInfo4 _Profile, DMX2Sprache _Sprache, DMX2Texte _DMX2Texte, DMX2Projekt _DMX2Projekt, MiddleGroup _MiddleGroup, Boolean _IsEditor)
         {
 
-            m_DMXrefKNXType = KNXObjectType.Unassigned;
+            m_DMXrefKNXType = KNXObjectType.undefined;
 
             m_Profile = _Profile;
             m_MainGroup = null;
@@ -257,7 +257,7 @@ namespace DMXGateway2.KNX
 
 			// Unlike the other two constructors, this one always uses the three-level split,
 			// whatever the project's scheme is.
-			GroupAddrs.SplitSubgroupValue(_MiddleGroup.Value, ref m_vMain, ref m_vMiddle, ref m_vSub);
+			GroupAddrs.SplitSubgroupValue(_MiddleGroup.Value, out m_vMain, out m_vMiddle, out m_vSub);
 
 
             labelMain.Enabled = true;
@@ -293,7 +293,7 @@ namespace DMXGateway2.KNX
         public FormEditGroupaddress(ProfileInfo4 _Profile, DMX2Sprache _Sprache, DMX2Texte _DMX2Texte, DMX2Projekt _DMX2Projekt, SubGroup _SubGroup, Boolean _IsEditor)
         {
 
-            m_DMXrefKNXType = KNXObjectType.Unassigned;
+            m_DMXrefKNXType = KNXObjectType.undefined;
 
             m_Profile = _Profile;
             m_MainGroup = null;
@@ -321,11 +321,11 @@ namespace DMXGateway2.KNX
 
             if (bo3stufig)
             {
-                GroupAddrs.SplitSubgroupValue(_SubGroup.Value, ref m_vMain, ref m_vMiddle, ref m_vSub);
+                GroupAddrs.SplitSubgroupValue(_SubGroup.Value, out m_vMain, out m_vMiddle, out m_vSub);
             }
             else
             {
-                GroupAddrs.SplitSubgroupValue(_SubGroup.Value, ref m_vMain, ref m_vSub);
+                GroupAddrs.SplitSubgroupValue(_SubGroup.Value, out m_vMain, out m_vSub);
             }
 
             labelMain.Enabled = true;
@@ -356,28 +356,28 @@ namespace DMXGateway2.KNX
             // The order of these items must match the SelectedIndex values used below and in the
             // click handlers: 0 Unassigned, 1 Switch, 2 Dimmer, 3 Value.
             comboBoxTyp.Items.Clear();
-            comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.Unassigned, m_DMX2Texte.KNXGaTypeUndefined));
-            comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.Switch,     m_DMX2Texte.KNXGaTypeSchalter));
+            comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.undefined, m_DMX2Texte.KNXGaTypeUndefined));
+            comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.Schalter,     m_DMX2Texte.KNXGaTypeSchalter));
             comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.Dimmer,     m_DMX2Texte.KNXGaTypeDimmer));
-            comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.Value,      m_DMX2Texte.KNXGaTypeWert));
+            comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.Wert,      m_DMX2Texte.KNXGaTypeWert));
 
             switch (_SubGroup.Type)
             {
-                case KNXObjectType.Unassigned:
+                case KNXObjectType.undefined:
                     comboBoxTyp.SelectedIndex = 0;
                     break;
-                case KNXObjectType.Switch:
+                case KNXObjectType.Schalter:
                     comboBoxTyp.SelectedIndex = 1;
                     break;
                 case KNXObjectType.Dimmer:
                     comboBoxTyp.SelectedIndex = 2;
                     break;
-                case KNXObjectType.Value:
+                case KNXObjectType.Wert:
                     comboBoxTyp.SelectedIndex = 3;
                     break;
                 // ManuellRef has no item of its own, so it is shown as Value. The click handlers
                 // never overwrite a ManuellRef type, so this display does not change it.
-                case KNXObjectType.ManuellRef:
+                case KNXObjectType.Master:
                     comboBoxTyp.SelectedIndex = 3;
                     break;
                 default:
@@ -427,7 +427,7 @@ namespace DMXGateway2.KNX
         /// </summary>
         private Boolean GetEnableComboBoxTyp()
         {
-            if (m_DMXrefKNXType != KNXObjectType.Unassigned)
+            if (m_DMXrefKNXType != KNXObjectType.undefined)
             {
                 return false;
             }
@@ -438,7 +438,7 @@ namespace DMXGateway2.KNX
             }
             else
             {
-                if (m_SubGroup.Type == KNXObjectType.ManuellRef)
+                if (m_SubGroup.Type == KNXObjectType.Master)
                 {
                     return false;
                 }
@@ -505,11 +505,11 @@ namespace DMXGateway2.KNX
             // reopened without changes would show up as changed.
             if (bo3stufig)
             {
-                GroupAddrs.MergeSubgroupValue(ref uiAddr, uiMain, uiMiddle, uiSub);
+                GroupAddrs.MergeSubgroupValue(out uiAddr, uiMain, uiMiddle, uiSub);
             }
             else
             {
-                GroupAddrs.MergeSubgroupValue(ref uiAddr, uiMain, uiSub);
+                GroupAddrs.MergeSubgroupValue(out uiAddr, uiMain, uiSub);
             }
 
             if (m_MainGroup != null)
@@ -586,25 +586,25 @@ namespace DMXGateway2.KNX
 				m_SubGroup.Value = uiAddr;
 
 				// A ManuellRef type is kept no matter what the type box shows.
-				if (m_SubGroup.Type != KNXObjectType.ManuellRef)
+				if (m_SubGroup.Type != KNXObjectType.Master)
                 {
 
                     switch (comboBoxTyp.SelectedIndex)
                     {
                         case 0:
-                            m_SubGroup.Type = KNXObjectType.Unassigned;
+                            m_SubGroup.Type = KNXObjectType.undefined;
                             break;
                         case 1:
-                            m_SubGroup.Type = KNXObjectType.Switch;
+                            m_SubGroup.Type = KNXObjectType.Schalter;
                             break;
                         case 2:
                             m_SubGroup.Type = KNXObjectType.Dimmer;
                             break;
                         case 3:
-                            m_SubGroup.Type = KNXObjectType.Value;
+                            m_SubGroup.Type = KNXObjectType.Wert;
                             break;
                         default:
-                            m_SubGroup.Type = KNXObjectType.Unassigned;
+                            m_SubGroup.Type = KNXObjectType.undefined;
                             break;
                     }
                 }
@@ -633,11 +633,11 @@ namespace DMXGateway2.KNX
 
             if (bo3stufig)
             {
-                GroupAddrs.MergeSubgroupValue(ref uiAddr, uiMain, uiMiddle, uiSub);
+                GroupAddrs.MergeSubgroupValue(out uiAddr, uiMain, uiMiddle, uiSub);
             }
             else
             {
-                GroupAddrs.MergeSubgroupValue(ref uiAddr, uiMain, uiSub);
+                GroupAddrs.MergeSubgroupValue(out uiAddr, uiMain, uiSub);
             }
 
             if (m_MainGroup != null)
@@ -711,19 +711,19 @@ namespace DMXGateway2.KNX
                 switch (comboBoxTyp.SelectedIndex)
                 {
                     case 0:
-                        _subGrp.Type = KNXObjectType.Unassigned;
+                        _subGrp.Type = KNXObjectType.undefined;
                         break;
                     case 1:
-                        _subGrp.Type = KNXObjectType.Switch;
+                        _subGrp.Type = KNXObjectType.Schalter;
                         break;
                     case 2:
                         _subGrp.Type = KNXObjectType.Dimmer;
                         break;
                     case 3:
-                        _subGrp.Type = KNXObjectType.Value;
+                        _subGrp.Type = KNXObjectType.Wert;
                         break;
                     default:
-                        _subGrp.Type = KNXObjectType.Unassigned;
+                        _subGrp.Type = KNXObjectType.undefined;
                         break;
                 }
 
@@ -757,11 +757,11 @@ namespace DMXGateway2.KNX
 
             if (bo3stufig)
             {
-                GroupAddrs.MergeSubgroupValue(ref uiAddr, uiMain, uiMiddle, uiSub);
+                GroupAddrs.MergeSubgroupValue(out uiAddr, uiMain, uiMiddle, uiSub);
             }
             else
             {
-                GroupAddrs.MergeSubgroupValue(ref uiAddr, uiMain, uiSub);
+                GroupAddrs.MergeSubgroupValue(out uiAddr, uiMain, uiSub);
             }
 
             if (m_MainGroup != null)
@@ -837,25 +837,25 @@ namespace DMXGateway2.KNX
 
 				m_SubGroup.Value = uiAddr;
 
-				if (m_SubGroup.Type != KNXObjectType.ManuellRef)
+				if (m_SubGroup.Type != KNXObjectType.Master)
                 {
 
                     switch (comboBoxTyp.SelectedIndex)
                     {
                         case 0:
-                            m_SubGroup.Type = KNXObjectType.Unassigned;
+                            m_SubGroup.Type = KNXObjectType.undefined;
                             break;
                         case 1:
-                            m_SubGroup.Type = KNXObjectType.Switch;
+                            m_SubGroup.Type = KNXObjectType.Schalter;
                             break;
                         case 2:
                             m_SubGroup.Type = KNXObjectType.Dimmer;
                             break;
                         case 3:
-                            m_SubGroup.Type = KNXObjectType.Value;
+                            m_SubGroup.Type = KNXObjectType.Wert;
                             break;
                         default:
-                            m_SubGroup.Type = KNXObjectType.Unassigned;
+                            m_SubGroup.Type = KNXObjectType.undefined;
                             break;
                     }
                 }

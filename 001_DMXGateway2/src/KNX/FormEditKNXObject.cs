@@ -47,14 +47,14 @@ namespace DMXGateway2.KNX {
       // Priority and Type fields rather than by index.
       this.comboBoxPriority.Items.Add(new KNXPriorityForEdit(this.m_Sprache, KNXPriority.System));
       this.comboBoxPriority.Items.Add(new KNXPriorityForEdit(this.m_Sprache, KNXPriority.Alarm));
-      this.comboBoxPriority.Items.Add(new KNXPriorityForEdit(this.m_Sprache, KNXPriority.HighPriority));
-      this.comboBoxPriority.Items.Add(new KNXPriorityForEdit(this.m_Sprache, KNXPriority.LowPriority));
+      this.comboBoxPriority.Items.Add(new KNXPriorityForEdit(this.m_Sprache, KNXPriority.Hight));
+      this.comboBoxPriority.Items.Add(new KNXPriorityForEdit(this.m_Sprache, KNXPriority.Low));
 
       this.comboBoxType.Items.Clear();
-      this.comboBoxType.Items.Add(new KNXObjectTypeForEdit(this.m_Sprache, KNXObjectType.Float));
-      this.comboBoxType.Items.Add(new KNXObjectTypeForEdit(this.m_Sprache, KNXObjectType.Bit8));
-      this.comboBoxType.Items.Add(new KNXObjectTypeForEdit(this.m_Sprache, KNXObjectType.Bit4));
-      this.comboBoxType.Items.Add(new KNXObjectTypeForEdit(this.m_Sprache, KNXObjectType.Bit1));
+      this.comboBoxType.Items.Add(new KNXObjectTypeForEdit(this.m_Sprache, KNXObjectType.Master));
+      this.comboBoxType.Items.Add(new KNXObjectTypeForEdit(this.m_Sprache, KNXObjectType.Wert));
+      this.comboBoxType.Items.Add(new KNXObjectTypeForEdit(this.m_Sprache, KNXObjectType.Dimmer));
+      this.comboBoxType.Items.Add(new KNXObjectTypeForEdit(this.m_Sprache, KNXObjectType.Schalter));
       
       // Die Controls laden.
       this.Translate();
@@ -92,17 +92,17 @@ namespace DMXGateway2.KNX {
       // would throw.
       KNXObjectTypeForEdit kot = this.comboBoxType.SelectedItem as KNXObjectTypeForEdit;
       switch( kot.Type ) {
-        case KNXObjectType.Bit8 :
+        case KNXObjectType.Wert :
           this.labelLengthValue.Text = "8 Bit";   
           break;
         // Float is shown with the same 8 Bit length as Bit8.
-        case KNXObjectType.Float :
+        case KNXObjectType.Master :
           this.labelLengthValue.Text = "8 Bit";   
           break;
-        case KNXObjectType.Bit4 :
+        case KNXObjectType.Dimmer :
           this.labelLengthValue.Text = "4 Bit";   
           break;
-        case KNXObjectType.Bit1 :
+        case KNXObjectType.Schalter :
           this.labelLengthValue.Text = "1 Bit";   
           break;
         default:
@@ -133,7 +133,7 @@ namespace DMXGateway2.KNX {
     /// </summary>
     private void buttonDefault_Click(object sender, EventArgs e) {
       foreach( KNXPriorityForEdit kpe in this.comboBoxPriority.Items ) {
-        if( kpe.Priority == KNXPriority.LowPriority ) {
+        if( kpe.Priority == KNXPriority.Low ) {
           this.comboBoxPriority.SelectedItem = kpe;
           break;
         }

@@ -160,8 +160,8 @@ namespace DMXGateway2.KNX
 			try
 			{
 				bool istMitKopfzeile = false;
-				ETS3ImportFormat format = ETS3ImportFormat.Format3x1;
-				ETS3ImportTrennzeichen trennZeichen = ETS3ImportTrennzeichen.ETS3ImportTabulator;
+				ETS3ImportFormat format = ETS3ImportFormat.Format31;
+				ETS3ImportTrennzeichen trennZeichen = ETS3ImportTrennzeichen.Tabulator;
 
 				// Alle Eingaben testen
 				if ( this.textBoxDateiname.Text == string.Empty )
@@ -186,17 +186,17 @@ namespace DMXGateway2.KNX
 					istMitKopfzeile = this.checkBoxFormatMitKopfzeile.Checked;
 					// These checks run in sequence and the last checked button wins; the grouping
 					// makes only one button checked at a time.
-					if ( this.radioButtonFormat1x1.Checked ) format = ETS3ImportFormat.Format1x1;
-					if ( this.radioButtonFormat1x3.Checked ) format = ETS3ImportFormat.Format1x3;
-					if ( this.radioButtonFormat3x1.Checked ) format = ETS3ImportFormat.Format3x1;
-					if ( this.radioButtonFormat3x3.Checked ) format = ETS3ImportFormat.Format3x3;
-					if ( this.radioButtonFormat1x2.Checked ) format = ETS3ImportFormat.Format1x2;
-					if ( this.radioButtonFormat2x1.Checked ) format = ETS3ImportFormat.Format2x1;
-					if ( this.radioButtonFormat2x2.Checked ) format = ETS3ImportFormat.Format2x2;
+					if ( this.radioButtonFormat1x1.Checked ) format = ETS3ImportFormat.Format11;
+					if ( this.radioButtonFormat1x3.Checked ) format = ETS3ImportFormat.Format13;
+					if ( this.radioButtonFormat3x1.Checked ) format = ETS3ImportFormat.Format31;
+					if ( this.radioButtonFormat3x3.Checked ) format = ETS3ImportFormat.Format33;
+					if ( this.radioButtonFormat1x2.Checked ) format = ETS3ImportFormat.Format12;
+					if ( this.radioButtonFormat2x1.Checked ) format = ETS3ImportFormat.Format21;
+					if ( this.radioButtonFormat2x2.Checked ) format = ETS3ImportFormat.Format22;
 					// Trennzeichen bestimmen
-					if ( this.radioButtonTabulator.Checked ) trennZeichen = ETS3ImportTrennzeichen.ETS3ImportTabulator;
-					if ( this.radioButtonKomma.Checked ) trennZeichen = ETS3ImportTrennzeichen.ETS3ImportKomma;
-					if ( this.radioButtonSemikolon.Checked ) trennZeichen = ETS3ImportTrennzeichen.ETS3ImportSemiKolon;
+					if ( this.radioButtonTabulator.Checked ) trennZeichen = ETS3ImportTrennzeichen.Tabulator;
+					if ( this.radioButtonKomma.Checked ) trennZeichen = ETS3ImportTrennzeichen.Komma;
+					if ( this.radioButtonSemikolon.Checked ) trennZeichen = ETS3ImportTrennzeichen.Semikolon;
 					
 					// einlesen
 					if ( !m_DMX2Projekt.Daten.GrpAddr.EtsImportFromFile( this.m_ImportDatei, format, trennZeichen, istMitKopfzeile ) )

@@ -68,8 +68,8 @@ namespace DMXGateway2.KNX {
 			KNXObjectType knxObjectType = m_knxObject.Type;
 			// Modell is shown and matched as Colors. FillDataGridView repeats this mapping, and
 			// the two must stay the same.
-			if (knxObjectType == KNXObjectType.Modell) {
-				knxObjectType = KNXObjectType.Colors;
+			if (knxObjectType == KNXObjectType.Master) {
+				knxObjectType = KNXObjectType.Wert;
 			}
 			labelTypeValue.Text = SubGroup.TypeToString(knxObjectType);
 			ClearDataGridView();
@@ -144,8 +144,8 @@ namespace DMXGateway2.KNX {
 			bool Is2Stufig = m_GroupAddrs.Is2Stufig;
 			// Das KNX-Objekt
 			KNXObjectType knxObjectType = m_knxObject.Type;
-			if (knxObjectType == KNXObjectType.Modell) {
-				knxObjectType = KNXObjectType.Colors;
+			if (knxObjectType == KNXObjectType.Master) {
+				knxObjectType = KNXObjectType.Wert;
 			}
 			m_DataTable.Rows.Clear();
 			// This sorts the shared m_GroupAddrs list in place, so the caller sees the new order
@@ -158,11 +158,11 @@ namespace DMXGateway2.KNX {
 				KNXObjectType subGroupObjectType = subGroup.Type;
 				// A sub group of Unknown type takes the object's type, so it is listed for any
 				// object.
-				if (subGroupObjectType == KNXObjectType.Unknown) {
+				if (subGroupObjectType == KNXObjectType.undefined) {
 					subGroupObjectType = knxObjectType;
 				}
-				if (subGroupObjectType == KNXObjectType.Modell) {
-					subGroupObjectType = KNXObjectType.Colors;
+				if (subGroupObjectType == KNXObjectType.Master) {
+					subGroupObjectType = KNXObjectType.Wert;
 				}
 				if (knxObjectType == subGroupObjectType) {
 					System.Data.DataRow row = m_DataTable.NewRow();

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using DMXGateway2.ALBEZO.PuTTY;
 
 namespace DMXGateway2.XPort
 {

@@ -1,4 +1,3 @@
-using DMXGateway2.ALBEZO.PuTTY;
 
 namespace DMXGateway2.XPort
 {

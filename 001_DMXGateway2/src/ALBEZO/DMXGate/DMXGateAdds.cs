@@ -71,4 +71,51 @@ namespace ALBEZO.DMXGate
 		/// </summary>
 		public ushort NextSubGroup;
 	}
+
+	/// <summary>
+	/// Dies ist ein Event-Datenobjekt, das ein DMXGateDataGroup enthält.
+	/// </summary>
+	public class DMXGateDataGroupData : EventArgs
+	{
+		/// <summary>
+		/// Die Referenz auf das <b>DMXGateDataGroup</b>-Datenobjekt.
+		/// </summary>
+		public DMXGateDataGroup Data;
+
+		/// <summary>
+		/// Dies ist ein Event-Datenobjekt, das ein DMXGateDataGroup enthält.
+		/// </summary>
+		/// <param name="_Data">Das <b>DMXGateDataGroup</b>-Eventdatenobjekt.</param>
+		public DMXGateDataGroupData(DMXGateDataGroup _Data)
+		{
+			Data = _Data;
+		}
+	}
+
+	/// <summary>
+	/// Stellt ein Gruppendatenobjekt.
+	/// </summary>
+	public class DMXGateDataGroup
+	{
+		/// <summary>
+		/// Die Gruppenadresse; 0xFFFF = keine Gruppenadresse
+		/// </summary>
+		public UInt16 KNXGrpAddr;
+		/// <summary>
+		/// Der KNX-Typ
+		/// </summary>
+		public UInt16 KNXTyp;
+		/// <summary>
+		/// Der DMX-Kanal
+		/// </summary>
+		public int DMXKanal;
+		/// <summary>
+		/// Beim Init lesen?
+		/// </summary>
+		public bool ReadOnInit;
+		/// <summary>
+		/// Name
+		/// </summary>
+		public string Name = string.Empty;
+	}
 }
