@@ -81,11 +81,11 @@ namespace ALBEZO.DMXGate
 		//
 		public void Worker()
 		{
-			// The file is read in fixed-size character blocks. With ISO-8859-15 each file byte
+			// The file is read in fixed-size character blocks. With ISO-8859-1 each file byte
 			// becomes one char, so a char holds one byte value.
 			String     sError = String.Empty;
 			StreamReader fs = null;
-            Encoding code = Encoding.GetEncoding("iso-8859-15");
+            Encoding code = Encoding.GetEncoding("iso-8859-1");
 			Char[]     cBuffer = null;
 			Int32      j = 0;
 			Int32      jOffset = 0;
@@ -99,9 +99,10 @@ namespace ALBEZO.DMXGate
 				if (m_Terminate) throw new Exception("Terminate");
 				//
 				#region ~~~Lesen DATA_HEADER:
-				cBuffer = new Char[47];
-				// The 47-character header holds a zero-terminated identification string followed
-				// by a version word. A short read means the file ended early.
+				cBuffer = new Char[51];
+				// The 51-character header holds the 48-character identification string checked
+				// below, its terminating zero and a version word. A short read means the file
+				// ended early.
 				j = fs.Read(cBuffer, 0, cBuffer.Length);
 				if (j != cBuffer.Length) { ggfDMXGateDataError(DMXGateDataError.ErrorCode.unerwartetesDateiEnde, "Read: DATA_HEADER"); return; }
 				ggfDMXGateDataProgress(fs.BaseStream.Length, fs.BaseStream.Position);
@@ -292,7 +293,7 @@ namespace ALBEZO.DMXGate
 		}
 		private Byte getBYTE(ref int _Offset, Char[] _ChrBuffer)
 		{
-			// Casting char to Byte keeps only the low 8 bits. Under ISO-8859-15 this is the
+			// Casting char to Byte keeps only the low 8 bits. Under ISO-8859-1 this is the
 			// original file byte.
 			Byte b = (Byte)_ChrBuffer[_Offset++];
 			return b;
