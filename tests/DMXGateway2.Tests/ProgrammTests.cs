@@ -209,7 +209,7 @@ namespace DMXGateway2.Tests
         /// gemeldet (und deutsch.lan, die das Programm dann beim Beenden ergänzt, zurückgesetzt); nach
         /// einer Minute bricht der Test ab, statt zu hängen.
         /// </summary>
-        private void ProgrammLaeuft(string[] _Args, Action<FormMain> _Schritte)
+        internal void ProgrammLaeuft(string[] _Args, Action<FormMain> _Schritte)
         {
             string sExe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DMXGateway2.exe");
             string sLan = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "deutsch.lan");
@@ -263,7 +263,7 @@ namespace DMXGateway2.Tests
         /// Führt die Aktion einmal aus, sobald ein Formular des Typs (und, falls angegeben, dieses
         /// Klassennamens) sichtbar ist; der Timer läuft auch in modalen Dialogen des Threads weiter.
         /// </summary>
-        private static void WennOffen<T>(Action<T> _Aktion, string _Klasse = null) where T : Form
+        internal static void WennOffen<T>(Action<T> _Aktion, string _Klasse = null) where T : Form
         {
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
@@ -277,12 +277,12 @@ namespace DMXGateway2.Tests
             timer.Start();
         }
 
-        private static T Feld<T>(object _Objekt, string _Name)
+        internal static T Feld<T>(object _Objekt, string _Name)
         {
             return (T)_Objekt.GetType().GetField(_Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_Objekt);
         }
 
-        private static void Rufe(object _Objekt, string _Methode)
+        internal static void Rufe(object _Objekt, string _Methode)
         {
             _Objekt.GetType().GetMethod(_Methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_Objekt, new object[] { null, EventArgs.Empty });
         }

@@ -113,6 +113,9 @@ namespace DMXGateway2.KNX {
 			// Column order fixes the grid indexes used below and in Auswahlbeenden: 0 address, 1
 			// type, 2 name, 3 hidden value key.
 			m_DataTable.Columns.AddRange(new System.Data.DataColumn[] { colName, colType, colValue, colObject });
+			// Mono builds grid columns only when a table is bound, not for columns added later: rebind
+			dataGridViewGrpAddr.DataSource = null;
+			dataGridViewGrpAddr.DataSource = m_DataTable;
 			InitDataGridView();
 			// Texte
 			this.dataGridViewGrpAddr.Columns[0].HeaderText = m_DMX2Texte.KNX_DGV_colName;
