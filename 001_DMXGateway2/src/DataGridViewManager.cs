@@ -233,10 +233,13 @@ namespace DMXGateway2
 
       // Drops the columns of the previous view. Without this, the new columns would be added after
       // the old ones and the indexes below would point at the wrong columns.
+      // Mono legt die Spalten des Grids nur beim Binden an: lösen, Spalten setzen, neu binden
+      m_DataGridView.DataSource = null;
       m_DataTable.Columns.Clear();
       m_DataTable.Columns.AddRange(new DataColumn[] { dataColumnVon,
                                                       dataColumnBis,
                                                       dataColumnName});
+      m_DataGridView.DataSource = m_DataTable;
 
       initDataGridView();
       EnableSelection(true);
@@ -264,9 +267,11 @@ namespace DMXGateway2
       DataColumn dataColumnName    = new DataColumn();
       dataColumnName.ColumnName    = "colName";
 
+      m_DataGridView.DataSource = null;
       m_DataTable.Columns.Clear();
       m_DataTable.Columns.AddRange(new DataColumn[] { dataColumnKanalNr,
                                                       dataColumnName});
+      m_DataGridView.DataSource = m_DataTable;
 
       initDataGridView();
       EnableSelection(false);
@@ -292,10 +297,12 @@ namespace DMXGateway2
       DataColumn dataColumnPriority = new DataColumn();
       dataColumnPriority.ColumnName = "colPriority";
 
+      m_DataGridView.DataSource = null;
       m_DataTable.Columns.Clear();
       m_DataTable.Columns.AddRange(new DataColumn[] { dataColumnType,
                                                       dataColumnFlags,
                                                       dataColumnPriority});
+      m_DataGridView.DataSource = m_DataTable;
 
       initDataGridView();
       EnableSelection(false);
@@ -321,9 +328,11 @@ namespace DMXGateway2
       DataColumn dataColumnValue    = new DataColumn();
       dataColumnValue.ColumnName    = "colValue";
 
+      m_DataGridView.DataSource = null;
       m_DataTable.Columns.Clear();
       m_DataTable.Columns.AddRange(new DataColumn[] { dataColumnName,
                                                       dataColumnValue});
+      m_DataGridView.DataSource = m_DataTable;
 
       initDataGridView();
       EnableSelection(true);
@@ -350,10 +359,12 @@ namespace DMXGateway2
       DataColumn dataColumnValue    = new DataColumn();
       dataColumnValue.ColumnName    = "colValue";
 
+      m_DataGridView.DataSource = null;
       m_DataTable.Columns.Clear();
       m_DataTable.Columns.AddRange(new DataColumn[] { dataColumnName,
                                                       dataColumnType,
                                                       dataColumnValue});
+      m_DataGridView.DataSource = m_DataTable;
 
       initDataGridView();
       EnableSelection(true);
@@ -385,10 +396,12 @@ namespace DMXGateway2
       DataColumn dataColumnKNXObject  = new DataColumn();
       dataColumnKNXObject.ColumnName  = "colKNXObjekt";
 
+      m_DataGridView.DataSource = null;
       m_DataTable.Columns.Clear();
       m_DataTable.Columns.AddRange(new DataColumn[] { dataColumnDMXGruppe,
                                                       dataColumnKanal,
                                                       dataColumnKNXObject});
+      m_DataGridView.DataSource = m_DataTable;
 
       initDataGridView();
       EnableSelection(false);

@@ -52,10 +52,15 @@ namespace DMXGateway2.Tests
             string sProjekt = ProjektSpeichern();
 
             string[] asKnx = null, asDmx = null;
+            int nZeilen = 0;
             ProgrammLaeuft(new string[] { sProjekt }, main =>
             {
                 asKnx = Knoten(Feld<TreeView>(main, "treeViewKnx").Nodes);
-                asDmx = Knoten(Feld<TreeView>(main, "treeViewDmx").Nodes);
+                TreeView tvDmx = Feld<TreeView>(main, "treeViewDmx");
+                asDmx = Knoten(tvDmx.Nodes);
+                // Die Auswahl der Gruppe zeigt ihre Kanäle in der Arbeitstabelle
+                tvDmx.SelectedNode = tvDmx.Nodes[0].Nodes[0];
+                nZeilen = Feld<DataGridView>(main, "dataGridViewWork").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
             });
 
             Assert.Contains("(1/-/-) 'Licht'", asKnx);
@@ -64,6 +69,7 @@ namespace DMXGateway2.Tests
             Assert.Contains("DMX 11..12: Bühne", asDmx);
             Assert.Contains("DMX 11: Rot", asDmx);
             Assert.Contains("DMX 12: Grün", asDmx);
+            Assert.Equal(2, nZeilen);
         }
 
         [Fact]
