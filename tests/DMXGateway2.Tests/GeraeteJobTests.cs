@@ -16,6 +16,7 @@ using DMXGateway2.KNX;
 using KNXBasics;
 using ProfileInfo;
 using Xunit;
+using static DMXGateway2.Tests.ModellTests;
 
 namespace DMXGateway2.Tests
 {
@@ -30,7 +31,6 @@ namespace DMXGateway2.Tests
     {
         const int WARTEZEIT_MS = 20000;
         const string FERTIG = "Fertig";
-        static readonly string ExeVerzeichnis = Path.GetDirectoryName(new Uri(typeof(FormMain).Assembly.CodeBase).LocalPath);
         static readonly ushort GaMaster = GroupAddrs.BuildSubgroupValue(1, 0, 1);
         static readonly ushort GaRot = GroupAddrs.BuildSubgroupValue(1, 0, 2);
         static readonly ushort GaGruen = GroupAddrs.BuildSubgroupValue(1, 0, 3);
@@ -78,7 +78,7 @@ namespace DMXGateway2.Tests
             using (var gw = new GatewayStandInProzess())
             using (var mb = new MessageBoxen())
             {
-                ProfileInfo4 profil = Profil();
+                ProfileInfo4 profil = Profil("");
                 profil.setString("FirmwareDownload", "File", sHex);
                 List<string> texte = new List<string>();
                 using (FormFirmwareDownload frm = new FormFirmwareDownload(new Log(), profil, Sprache(), Projekt(gw.Port), false))
@@ -121,13 +121,13 @@ namespace DMXGateway2.Tests
         [Fact]
         public void DownloadOhneGegenstelleMeldetDassDieIPVerbindungNichtGeoeffnetWird()
         {
-            KNXRessourcenManager ressourcen = new KNXRessourcenManager(Profil());
+            KNXRessourcenManager ressourcen = new KNXRessourcenManager(Profil(""));
             DMX2ProjektDaten projekt = NeuesProjekt(true, GatewayStandInProzess.FreierPort(), ressourcen);
             DMXCompiler compiler = new DMXCompiler(new Log(), projekt.DeviceParameter, projekt.DMXGruppen, ressourcen);
             Assert.True(compiler.Execute());
 
             using (var mb = new MessageBoxen())
-            using (FormDownload frm = new FormDownload(new Log(), Profil(), Sprache(), projekt, compiler, false))
+            using (FormDownload frm = new FormDownload(new Log(), Profil(""), Sprache(), projekt, compiler, false))
             {
                 frm.Show();
                 Assert.True(Warte(() => frm.IsDisposed || !frm.Visible, WARTEZEIT_MS));
@@ -171,11 +171,11 @@ namespace DMXGateway2.Tests
             using (var gw = new GatewayStandInProzess())
             using (var mb = new MessageBoxen())
             {
-                KNXRessourcenManager ressourcen = new KNXRessourcenManager(Profil());
+                KNXRessourcenManager ressourcen = new KNXRessourcenManager(Profil(""));
                 _Projekt = NeuesProjekt(_IsMaster, gw.Port, ressourcen);
                 DMXCompiler compiler = new DMXCompiler(new Log(), _Projekt.DeviceParameter, _Projekt.DMXGruppen, ressourcen);
                 Assert.True(compiler.Execute());
-                using (FormDownload frm = new FormDownload(new Log(), Profil(), Sprache(), _Projekt, compiler, false))
+                using (FormDownload frm = new FormDownload(new Log(), Profil(""), Sprache(), _Projekt, compiler, false))
                 {
                     frm.Show();
                     TextBox info = Feld<TextBox>(frm, "textBoxInfo");
@@ -187,7 +187,7 @@ namespace DMXGateway2.Tests
                 _Gelesen = new DMX2ProjektDaten();
                 _Gelesen.IPSetup = _Projekt.IPSetup.Clone();
                 _Gelesen.IsInterfaceIP = _Projekt.IsInterfaceIP;
-                using (FormRekonstruktion frm = new FormRekonstruktion(new Log(), Profil(), Sprache(), _Gelesen, false))
+                using (FormRekonstruktion frm = new FormRekonstruktion(new Log(), Profil(""), Sprache(), _Gelesen, false))
                 {
                     frm.Show();
                     TextBox info = Feld<TextBox>(frm, "textBoxInfo");
@@ -243,7 +243,7 @@ namespace DMXGateway2.Tests
                 dmx.DeviceParameter = dp;
                 foreach (var vorlage in new[] { Tuple.Create("DMXGruppeRGB", 10), Tuple.Create("DMXGruppe4Bit", 20) })
                 {
-                    using (FormSelectDMXGruppe frm = new FormSelectDMXGruppe(Profil(), sprache, _IsMaster, basis))
+                    using (FormSelectDMXGruppe frm = new FormSelectDMXGruppe(Profil(""), sprache, _IsMaster, basis))
                     {
                         frm.Startkanal = vorlage.Item2;
                         frm.AnzahlSendeKanal = dp.AnzahlSendekanal;
@@ -340,33 +340,6 @@ namespace DMXGateway2.Tests
 
         #endregion
 
-        #region Vergleich
-
-        private static string Geraet(DMX2ProjektDaten _Daten)
-        {
-            DMX2DeviceParameter dp = _Daten.DeviceParameter;
-            return string.Join(" ", dp.IsMaster, dp.StartByte, dp.AnzahlSendekanal, dp.Delay, dp.PhysAddr, dp.UpdateCounter);
-        }
-
-        /// <summary>
-        /// Je Kanal: DMX-Nummer (Master: "Master"), Typ, Flags UCRWTI und die Adressen (S = Sender).
-        /// </summary>
-        private static string[] Kanaele(DMX2ProjektDaten _Daten)
-        {
-            return _Daten.DMXGruppen.SelectMany(g => g.liKanal.Select(k => string.Join(" ",
-                k.OffsetKanalNr < 0 ? "Master" : (g.StartKanal + k.OffsetKanalNr).ToString(), k.knxObject.Type,
-                (k.knxObject.Flags.Update ? "U" : "u") + (k.knxObject.Flags.Communication ? "C" : "c") + (k.knxObject.Flags.Read ? "R" : "r")
-                + (k.knxObject.Flags.Write ? "W" : "w") + (k.knxObject.Flags.Transmit ? "T" : "t") + (k.knxObject.Flags.ReadOnInit ? "I" : "i"),
-                string.Join(",", k.knxAddrs.Select(r => r.Value.ToString("X4") + (r.IsSender ? "S" : "")))))).ToArray();
-        }
-
-        private static string[] Adressen(DMX2ProjektDaten _Daten, bool _MitTyp)
-        {
-            return _Daten.GrpAddr.liSubGroup.OrderBy(s => s.Value).Select(s => s.Value.ToString("X4") + (_MitTyp ? " " + s.Type : "")).ToArray();
-        }
-
-        #endregion
-
         #region Hilfen
 
         /// <summary>
@@ -377,46 +350,6 @@ namespace DMXGateway2.Tests
             byte[] satz = new[] { (byte)_Daten.Length, (byte)(_Addr >> 8), (byte)_Addr, _Typ }.Concat(_Daten).ToArray();
             byte pruefsumme = (byte)(0x100 - satz.Sum(b => b) & 0xFF);
             return ":" + string.Concat(satz.Concat(new[] { pruefsumme }).Select(b => b.ToString("X2")));
-        }
-
-        /// <summary>
-        /// ProfileInfo4 bildet seine Dateipfade aus Application.CompanyName; im Testhost ist der für
-        /// ProfileInfo.dll leer und der Konstruktor wirft. Das Profil bekommt daher seine beiden
-        /// Dateien (Vorgabe, Benutzer) in einem eigenen Verzeichnis; Lesen und Schreiben bleiben
-        /// der Code von ProfileInfo4.
-        /// </summary>
-        private static ProfileInfo4 Profil()
-        {
-            string sDir = NeuesVerzeichnis();
-            ProfileInfo4 profil = (ProfileInfo4)FormatterServices.GetUninitializedObject(typeof(ProfileInfo4));
-            Type tTreiber = typeof(ProfileInfo4).Assembly.GetType("ProfileInfo.ProfileInfo4Treiber");
-            BindingFlags bf = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-            object init = Activator.CreateInstance(tTreiber, bf, null, new object[] { Path.Combine(sDir, "Vorgabe.ini") }, null);
-            object data = Activator.CreateInstance(tTreiber, bf, null, new object[] { Path.Combine(sDir, "Benutzer.ini") }, null);
-            tTreiber.GetProperty("ReadWrite").SetValue(data, true);
-            typeof(ProfileInfo4).GetField("m_ProfileInit", bf).SetValue(profil, init);
-            typeof(ProfileInfo4).GetField("m_ProfileData", bf).SetValue(profil, data);
-            profil.Open();
-            return profil;
-        }
-
-        private static DMX2Sprache Sprache()
-        {
-            DMX2Sprache sprache = new DMX2Sprache(ExeVerzeichnis);
-            sprache.Load("deutsch");
-            return sprache;
-        }
-
-        private static string NeuesVerzeichnis()
-        {
-            string sDir = Path.Combine(Path.GetTempPath(), "GeraeteJobTests", Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(sDir);
-            return sDir;
-        }
-
-        private static T Feld<T>(object _Objekt, string _Name)
-        {
-            return (T)_Objekt.GetType().GetField(_Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_Objekt);
         }
 
         #endregion

@@ -24,7 +24,7 @@ namespace DMXGateway2.Tests
     /// </summary>
     public class ModellTests
     {
-        private static readonly string ExeVerzeichnis = Path.GetDirectoryName(new Uri(typeof(FormMain).Assembly.CodeBase).LocalPath);
+        internal static readonly string ExeVerzeichnis = Path.GetDirectoryName(new Uri(typeof(FormMain).Assembly.CodeBase).LocalPath);
         private static readonly ushort GaMaster = GroupAddrs.BuildSubgroupValue(1, 0, 1);
         private static readonly ushort GaDimmen = GroupAddrs.BuildSubgroupValue(1, 0, 2);
         private static readonly ushort GaWert = GroupAddrs.BuildSubgroupValue(1, 0, 3);
@@ -271,7 +271,7 @@ namespace DMXGateway2.Tests
         /// vor Vorgabe) bleiben der Code des Programms. _Vorgaben steht im Abschnitt des
         /// KNXRessourcenManager in der Vorgabedatei.
         /// </summary>
-        private static ProfileInfo4 Profil(string _Vorgaben)
+        internal static ProfileInfo4 Profil(string _Vorgaben)
         {
             string sDir = NeuesVerzeichnis();
             string sInit = Path.Combine(sDir, "Vorgabe.ini");
@@ -293,7 +293,7 @@ namespace DMXGateway2.Tests
             return new KNXRessourcenManager(Profil(_Vorgaben));
         }
 
-        private static DMX2Sprache Sprache()
+        internal static DMX2Sprache Sprache()
         {
             DMX2Sprache sprache = new DMX2Sprache(ExeVerzeichnis);
             sprache.Load("deutsch");
@@ -361,7 +361,7 @@ namespace DMXGateway2.Tests
 
         #region Vergleich
 
-        private static string Geraet(DMX2ProjektDaten _Daten)
+        internal static string Geraet(DMX2ProjektDaten _Daten)
         {
             DMX2DeviceParameter dp = _Daten.DeviceParameter;
             return string.Format("{0} {1} {2} {3} {4} {5}", dp.IsMaster, dp.StartByte, dp.AnzahlSendekanal, dp.Delay, dp.PhysAddr, dp.UpdateCounter);
@@ -370,7 +370,7 @@ namespace DMXGateway2.Tests
         /// <summary>
         /// Je Kanal: absolute DMX-Nummer (Master: "Master"), Typ, Flags UCRWTI und die Gruppenadressen (S = Sender).
         /// </summary>
-        private static string[] Kanaele(DMX2ProjektDaten _Daten)
+        internal static string[] Kanaele(DMX2ProjektDaten _Daten)
         {
             List<string> liste = new List<string>();
             foreach (DMXGruppe g in _Daten.DMXGruppen)
@@ -387,7 +387,7 @@ namespace DMXGateway2.Tests
             return liste.ToArray();
         }
 
-        private static string[] Adressen(DMX2ProjektDaten _Daten, bool _MitTyp)
+        internal static string[] Adressen(DMX2ProjektDaten _Daten, bool _MitTyp)
         {
             return _Daten.GrpAddr.liSubGroup.OrderBy(s => s.Value).Select(s => s.Value.ToString("X4") + (_MitTyp ? " " + s.Type : "")).ToArray();
         }
@@ -418,14 +418,14 @@ namespace DMXGateway2.Tests
 
         #region Hilfen
 
-        private static string NeuesVerzeichnis()
+        internal static string NeuesVerzeichnis()
         {
             string sDir = Path.Combine(Path.GetTempPath(), "ModellTests", Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(sDir);
             return sDir;
         }
 
-        private static T Feld<T>(object _Objekt, string _Name)
+        internal static T Feld<T>(object _Objekt, string _Name)
         {
             return (T)_Objekt.GetType().GetField(_Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_Objekt);
         }
