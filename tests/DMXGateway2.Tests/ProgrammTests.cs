@@ -51,16 +51,27 @@ namespace DMXGateway2.Tests
         {
             string sProjekt = ProjektSpeichern();
 
-            string[] asKnx = null, asDmx = null;
+            string[] asKnx = null, asDmx = null, asDmxGeloescht = null;
             int nZeilen = 0;
+            string sKopfAdressen = null;
             ProgrammLaeuft(new string[] { sProjekt }, main =>
             {
-                asKnx = Knoten(Feld<TreeView>(main, "treeViewKnx").Nodes);
+                TreeView tvKnx = Feld<TreeView>(main, "treeViewKnx");
+                asKnx = Knoten(tvKnx.Nodes);
                 TreeView tvDmx = Feld<TreeView>(main, "treeViewDmx");
                 asDmx = Knoten(tvDmx.Nodes);
                 // Die Auswahl der Gruppe zeigt ihre Kanäle in der Arbeitstabelle
+                DataGridView dgv = Feld<DataGridView>(main, "dataGridViewWork");
                 tvDmx.SelectedNode = tvDmx.Nodes[0].Nodes[0];
-                nZeilen = Feld<DataGridView>(main, "dataGridViewWork").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+                nZeilen = dgv.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
+                // Die Wurzel der Adressen zeigt die Hauptgruppen: Spalte 0 hält die Adresse
+                tvKnx.SelectedNode = tvKnx.Nodes[0];
+                sKopfAdressen = dgv.Columns[0].HeaderText + "=" + dgv.Rows[0].Cells[0].Value;
+                // Löschen aus dem Kontextmenü nimmt den Kanal aus dem Baum
+                tvDmx.SelectedNode = tvDmx.Nodes[0].Nodes[0].Nodes[1];
+                Rufe(main, "cmenuDmxChannelDel_Click");
+                asDmxGeloescht = Knoten(tvDmx.Nodes);
+                WennOffen<Form>(mb => mb.DialogResult = DialogResult.No, "MessageBoxForm");
             });
 
             Assert.Contains("(1/-/-) 'Licht'", asKnx);
@@ -70,6 +81,9 @@ namespace DMXGateway2.Tests
             Assert.Contains("DMX 11: Rot", asDmx);
             Assert.Contains("DMX 12: Grün", asDmx);
             Assert.Equal(2, nZeilen);
+            Assert.Equal("Adresse=1/-/-", sKopfAdressen);
+            Assert.Contains("DMX 11: Rot", asDmxGeloescht);
+            Assert.DoesNotContain("DMX 12: Grün", asDmxGeloescht);
         }
 
         [Fact]

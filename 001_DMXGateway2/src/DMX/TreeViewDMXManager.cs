@@ -970,7 +970,7 @@ namespace DMXGateway2.DMX
         {
             TreeNode tnKNXObject = _tn.Parent;
             TreeNode tnChannel = tnKNXObject.Parent;
-            m_TreeView.Nodes.Remove(_tn);
+            _tn.Remove();
             DMXKanal Kanal = tnChannel.Tag as DMXKanal;
             if (Kanal != null)
             {
@@ -1004,7 +1004,7 @@ namespace DMXGateway2.DMX
                             }
                         }
                     }
-                    m_TreeView.Nodes.Remove(tn);
+                    tn.Remove();
                     m_liDMXGruppen.Remove(_DMXGruppe);
                     ggfDataChanged();
                     return;
@@ -1029,7 +1029,7 @@ namespace DMXGateway2.DMX
                         ggfDeleteKNXObject(Kanal.knxObject);
                         DMXGruppe Gruppe = tnGroup.Tag as DMXGruppe;
                         Gruppe.liKanal.Remove(_DMXKanal);
-                        m_TreeView.Nodes.Remove(tn);
+                        tn.Remove();
                         ggfDataChanged();
                         return;
                     }
