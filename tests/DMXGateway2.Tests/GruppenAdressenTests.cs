@@ -26,7 +26,7 @@ namespace DMXGateway2.Tests
         }
 
         [Fact]
-        public void ZweistufigeAdresseWirdZerlegtUndZusammengefuegt()
+        public void ZweistufigeAdresseWirdAngelegtZerlegtUndZusammengefuegt()
         {
             ushort uWert = GroupAddrs.BuildSubgroupValue(3, 300);
             Assert.Equal(0x192C, uWert);
@@ -36,7 +36,11 @@ namespace DMXGateway2.Tests
             Assert.Equal(300, uSub);
             GroupAddrs.MergeSubgroupValue(out uNeu, uMain, uSub);
             Assert.Equal(uWert, uNeu);
-            Assert.Equal("3/300", new SubGroup("x", uWert).AddrToString(true));
+            GroupAddrs ga = new GroupAddrs();
+            ga.Is2Stufig = true;
+            Assert.True(ga.Add(new SubGroup("Spot", uWert)));
+            Assert.Equal("3/300", ga.liSubGroup[0].AddrToString(ga.Is2Stufig));
+            Assert.Equal("3/-", ga.liMainGroup[0].AddrToString(ga.Is2Stufig));
 
             ushort uMiddle;
             GroupAddrs.SplitSubgroupValue(GroupAddrs.BuildSubgroupValue(4, 5, 6), out uMain, out uMiddle, out uSub);
