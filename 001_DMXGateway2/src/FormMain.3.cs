@@ -792,8 +792,8 @@ namespace DMXGateway2 {
       if (_dmxGruppe == null) {
         return;
       }
-      // The new channel is marked INT1 only when every existing channel in the group is INT1; an
-      // empty group counts as INT1.
+      // The new channel is marked INT1 only when every existing channel in the group is a Wert
+      // (8-bit INT1) channel; an empty group counts as INT1.
       bool IsINT1 = true;
       foreach (DMXKanal _knx in _dmxGruppe.liKanal) {
         if (_knx.knxObject.Type != KNXObjectType.Wert) {
