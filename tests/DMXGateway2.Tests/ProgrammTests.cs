@@ -12,6 +12,7 @@ using DMXGateway2.KNX;
 using DMXGateway2.RS232;
 using KNXBasics;
 using Xunit;
+using static DMXGateway2.Tests.ModellTests;
 
 namespace DMXGateway2.Tests
 {
@@ -295,11 +296,6 @@ namespace DMXGateway2.Tests
                 _Aktion(form);
             };
             timer.Start();
-        }
-
-        internal static T Feld<T>(object _Objekt, string _Name)
-        {
-            return (T)_Objekt.GetType().GetField(_Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_Objekt);
         }
 
         internal static void Rufe(object _Objekt, string _Methode)

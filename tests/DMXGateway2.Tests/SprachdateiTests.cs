@@ -10,6 +10,7 @@ using DMXGateway2.DMX;
 using DMXGateway2.IP;
 using ProfileInfo;
 using Xunit;
+using static DMXGateway2.Tests.ModellTests;
 using static DMXGateway2.Tests.ProgrammTests;
 
 namespace DMXGateway2.Tests
