@@ -260,10 +260,9 @@ namespace DMXGateway2 {
 
 
     private void FormGA_AddSubGroup (object sender, AddKNXSubGroup e) {
-      // Sub groups are keyed by the same 0x7800 mask as middle groups, which is the 2-level
-      // section used in cmenuMainSubAdd2stufig_Click; in 3-level mode the read side uses the
-      // middle group value instead, so a remembered value may not be found there.
-      string section = (e.SubGrp.Value & 30720).ToString();
+      // Sub groups are keyed the way the add menus read them: by middle group (0x7F00) in
+      // 3-level mode, by main group (0x7800) in 2-level mode.
+      string section = (e.SubGrp.Value & (m_DMX2Projekt.Daten.GrpAddr.Is2Stufig ? 0x7800 : 0x7F00)).ToString();
       this.m_Profile.setInt("LastSubGroup", section, e.SubGrp.Value);
       m_DMX2Projekt.Daten.GrpAddr.Add(e.SubGrp);
       GrpAddrChangedEvent();

@@ -104,7 +104,7 @@ namespace DMXGateway2
 				foreach (RekoDMXKanal p_KanalReko in p_GruppeReko.liDMXKanal)
 				{
 					p_DmxKanal = new DMXKanal();
-					switch (p_DmxKanal.knxObject.Type)
+					switch (p_KanalReko.knxObject.Type)
 					{
 						case KNXBasics.KNXObjectType.Wert:
 							p_DmxKanal.KanalName = "DMXKanal8Bit";
@@ -181,7 +181,7 @@ namespace DMXGateway2
 				foreach (RekoDMXKanal p_KanalReko in p_GruppeReko.liDMXKanal)
 				{
 					p_DmxKanal = new DMXKanal();
-					switch (p_DmxKanal.knxObject.Type)
+					switch (p_KanalReko.knxObject.Type)
 					{
 						case KNXBasics.KNXObjectType.Wert:
 							p_DmxKanal.KanalName = "DMXKanal8Bit";

@@ -293,7 +293,7 @@ namespace DMXGateway2.Tests
             Assert.Empty(_Mb.Texte);
         }
 
-        private static bool Warte(Func<bool> _Bis, int _ms)
+        internal static bool Warte(Func<bool> _Bis, int _ms)
         {
             DateTime ende = DateTime.Now.AddMilliseconds(_ms);
             while (!_Bis())

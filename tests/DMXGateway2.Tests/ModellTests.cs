@@ -137,8 +137,28 @@ namespace DMXGateway2.Tests
                 projekt.Daten.GrpAddr.liSubGroup.Select(g => g.AddrToString(false) + " " + g.Name + " " + g.Type));
             Assert.Equal(new[] { "0 Schalter uCrwTi 0901S", "1 Wert uCrwTi 0902S", "164 Wert uCrwTi 1304S", "165 Schalter uCrwTi 1305S" },
                 Kanaele(projekt.Daten));
+            Assert.Equal(new[] { "DMXKanal1Bit", "DMXKanal8Bit", "DMXKanal8Bit", "DMXKanal1Bit" },
+                projekt.Daten.DMXGruppen.SelectMany(g => g.liKanal).Select(k => k.KanalName));
             Assert.Equal(new[] { 0, 164 }, projekt.Daten.DMXGruppen.Select(g => g.StartKanal));
             Assert.Equal(new[] { 2, 2 }, projekt.Daten.DMXGruppen.Select(g => g.AnzahlKanal));
+        }
+
+        [Fact]
+        public void DMXGateImportZeigtDenFehlerEinerDateiOhneKennung()
+        {
+            string sDatei = Path.Combine(NeuesVerzeichnis(), "Kein.DGT");
+            File.WriteAllText(sDatei, new string('x', 200));
+            DMX2Sprache sprache = Sprache();
+
+            using (FormDMXGateImport frm = new FormDMXGateImport(Profil(""), sprache, new DMX2Texte(sprache), new DMX2Projekt(string.Empty)))
+            {
+                frm.Show();
+                Feld<TextBox>(frm, "textBoxFile").Text = sDatei;
+                Rufe(frm, "buttonStart_Click", null, EventArgs.Empty);
+                RichTextBox info = Feld<RichTextBox>(frm, "richTextBoxInfo");
+                Assert.True(GeraeteJobTests.Warte(() => info.Text.Contains("Read: DATA_HEADER"), 10000), info.Text);
+                Assert.True(frm.Visible);
+            }
         }
 
         [Fact]

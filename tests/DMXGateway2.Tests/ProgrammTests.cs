@@ -54,6 +54,7 @@ namespace DMXGateway2.Tests
 
             string[] asKnx = null, asDmx = null, asDmxGeloescht = null;
             int nZeilen = 0;
+            KNXObjectType typGruen = KNXObjectType.Wert;
             string sKopfAdressen = null;
             ProgrammLaeuft(new string[] { sProjekt }, main =>
             {
@@ -72,6 +73,8 @@ namespace DMXGateway2.Tests
                 tvDmx.SelectedNode = tvDmx.Nodes[0].Nodes[0].Nodes[1];
                 Rufe(main, "cmenuDmxChannelDel_Click");
                 asDmxGeloescht = Knoten(tvDmx.Nodes);
+                // 1/2/4 hing nur an diesem Kanal
+                typGruen = Feld<DMX2Projekt>(main, "m_DMX2Projekt").Daten.GrpAddr.GetSubGroupByValue(GroupAddrs.BuildSubgroupValue(1, 2, 4)).Type;
                 WennOffen<Form>(mb => mb.DialogResult = DialogResult.No, "MessageBoxForm");
             });
 
@@ -85,6 +88,34 @@ namespace DMXGateway2.Tests
             Assert.Equal("Adresse=1/-/-", sKopfAdressen);
             Assert.Contains("DMX 11: Rot", asDmxGeloescht);
             Assert.DoesNotContain("DMX 12: Grün", asDmxGeloescht);
+            Assert.Equal(KNXObjectType.undefined, typGruen);
+        }
+
+        [Fact]
+        public void NeueUntergruppeBeginntBeimLetztenWertIhrerMittelgruppe()
+        {
+            string sProjekt = ProjektSpeichern();
+
+            decimal dVorschlag = 0;
+            ProgrammLaeuft(new string[] { sProjekt }, main =>
+            {
+                TreeView tvKnx = Feld<TreeView>(main, "treeViewKnx");
+                tvKnx.SelectedNode = tvKnx.Nodes[0].Nodes[0].Nodes[0];
+                Assert.Equal("(1/2/-) '" + GroupAddrs.DefaultGroupName + "'", tvKnx.SelectedNode.Text);
+                // Hinzufügen ohne OK, wie ein Anwender mehrere Adressen nacheinander anlegt
+                WennOffen<FormEditGroupaddress>(dlg =>
+                {
+                    Feld<NumericUpDown>(dlg, "numericUpDownSub").Value = 7;
+                    Rufe(dlg, "buttonAdd_Click");
+                    dlg.Close();
+                });
+                Rufe(main, "cmenuMiddleSubAdd_Click");
+                WennOffen<FormEditGroupaddress>(dlg => { dVorschlag = Feld<NumericUpDown>(dlg, "numericUpDownSub").Value; dlg.Close(); });
+                Rufe(main, "cmenuMiddleSubAdd_Click");
+                WennOffen<Form>(mb => mb.DialogResult = DialogResult.No, "MessageBoxForm");
+            });
+
+            Assert.Equal(7, dVorschlag);
         }
 
         [Fact]

@@ -982,7 +982,7 @@ namespace DMXGateway2.DMX
         }
 
         /// <summary>
-        /// Before the node and list entry go, each channel's bus object and each of its address
+        /// The group leaves its list first; then each channel's bus object and each of its address
         /// references is reported, so listeners can release them.
         /// </summary>
         private void Delete(DMXGruppe _DMXGruppe)
@@ -993,6 +993,7 @@ namespace DMXGateway2.DMX
                 if ((tn.Tag as DMXGruppe) == _DMXGruppe)
                 {
                     DMXGruppe Gruppe = tn.Tag as DMXGruppe;
+                    m_liDMXGruppen.Remove(_DMXGruppe);
                     if (Gruppe != null)
                     {
                         foreach (DMXKanal Kanal in Gruppe.liKanal)
@@ -1005,7 +1006,6 @@ namespace DMXGateway2.DMX
                         }
                     }
                     tn.Remove();
-                    m_liDMXGruppen.Remove(_DMXGruppe);
                     ggfDataChanged();
                     return;
                 }
@@ -1022,13 +1022,13 @@ namespace DMXGateway2.DMX
                     DMXKanal Kanal = tn.Tag as DMXKanal;
                     if (Kanal == _DMXKanal)
                     {
+                        DMXGruppe Gruppe = tnGroup.Tag as DMXGruppe;
+                        Gruppe.liKanal.Remove(_DMXKanal);
                         foreach (KNXGrpAddrRef ga in Kanal.knxAddrs)
                         {
                             ggfGrpAddrUnref(ga.Value, Kanal.knxObject);
                         }
                         ggfDeleteKNXObject(Kanal.knxObject);
-                        DMXGruppe Gruppe = tnGroup.Tag as DMXGruppe;
-                        Gruppe.liKanal.Remove(_DMXKanal);
                         tn.Remove();
                         ggfDataChanged();
                         return;

@@ -240,6 +240,7 @@ namespace DMXGateway2.DMXGate
 
         private void ErrorMessage(string _Text, DMXGateDataError.ErrorCode _Code)
         {
+            AddLine(_Text);
         }
 
         #endregion
