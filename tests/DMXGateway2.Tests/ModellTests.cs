@@ -120,12 +120,7 @@ namespace DMXGateway2.Tests
                 frm.Show();
                 Feld<TextBox>(frm, "textBoxFile").Text = sDatei;
                 Rufe(frm, "buttonStart_Click", null, EventArgs.Empty);
-                DateTime ende = DateTime.Now.AddSeconds(10);
-                while (frm.Visible && DateTime.Now < ende)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(10);
-                }
+                GeraeteJobTests.Warte(() => !frm.Visible, 10000);
                 Assert.False(frm.Visible, "Der Import hat nicht zu Ende gefunden. " + sFehler);
             }
 
