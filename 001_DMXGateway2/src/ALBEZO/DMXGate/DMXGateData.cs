@@ -256,6 +256,7 @@ namespace ALBEZO.DMXGate
 		public void ReadFromFile(String _Datei)
 		{
 			m_Datei = _Datei;
+			m_Terminate = false;
 			// A new thread is started on every call. Results arrive only through the events.
 			m_Thread_Worker = new System.Threading.Thread(Worker);
 			m_Thread_Worker.Start();
