@@ -705,6 +705,7 @@ namespace DMXGateway2.ALBEZO.Sprache
 
       if (!fFound)
       {
+        sOutput = constErrorNoText;
         if (m_fBuildUnknownStrings)
         {
           FormSpracheTextNeu formSpracheInput = new FormSpracheTextNeu();
