@@ -89,10 +89,10 @@ namespace DMXGateway2.Compiler
         if (knxObj.Flags.Write) b |= 0x04;
         if (knxObj.Flags.Transmit) b |= 0x02;
         if (knxObj.Flags.ReadOnInit) b |= 0x01;
-        // When the area is full the table stops early, but the count written first still gives the
-        // full number.
-        if (!AddAsByte(b)) return;
-        if (!AddAs3Byte(m_KNXObjectToDMXAddress[i].dmxAddress)) return;
+        // When the area is full the table cannot hold the number of objects given by the count, so
+        // this throws.
+        if (!AddAsByte(b)) throw new Exception("DMXObjectTabelle.Phase2(): Speicherflaeche voll");
+        if (!AddAs3Byte(m_KNXObjectToDMXAddress[i].dmxAddress)) throw new Exception("DMXObjectTabelle.Phase2(): Speicherflaeche voll");
       }
     }
 
