@@ -209,6 +209,10 @@ namespace DMXGateway2.DMX
             // The last start channel must leave room for minKanaele channels. For example, a
             // maximum of 100 and 4 channels gives 97, so the group uses channels 97..100.
             this.numericUpDownStartKanal.Maximum = Festwerte.AnzahlSendekanalMAX - minKanaele + 1;
+
+            // the group must end at the last channel: start S allows at most MAX - S + 1 channels
+            int startKanal = Convert.ToInt32(this.numericUpDownStartKanal.Value);
+            this.numericUpDownAnzahlKanal.Maximum = Festwerte.AnzahlSendekanalMAX - startKanal + 1;
         }
     }
 }
