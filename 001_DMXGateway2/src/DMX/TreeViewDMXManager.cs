@@ -701,7 +701,7 @@ namespace DMXGateway2.DMX
                 return;
             }
             TreeNode tnParent = tnSelected.Parent;
-            if (tnParent.Tag is DMXKanal)
+            if (tnParent != null && tnParent.Tag is DMXKanal)
             {
                 KontextMenuOpening(tnParent.Tag as DMXKanal, _ContextMenu);
             }
