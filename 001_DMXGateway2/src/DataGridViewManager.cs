@@ -673,6 +673,7 @@ namespace DMXGateway2
       buildDMXGruppenDataGridView();
       m_LabelHeader.Text = m_DMX2Texte.DMXGruppen;
 
+      m_liObjects.Clear();
       FillDataTableWithDMXGruppen();
     }
 
@@ -714,6 +715,7 @@ namespace DMXGateway2
       buildDMXKanalDataGridView();
       m_LabelHeader.Text = String.Format("{0}: {1}", m_DMX2Texte.DMXGruppe, m_DMXGruppe.ToString());
 
+      m_liObjects.Clear();
       FillDataTableWithDMXKanaelen();
     }
 
@@ -766,6 +768,7 @@ namespace DMXGateway2
       buildDMXKanalDataGridView();
       m_LabelHeader.Text = String.Format("{0}: {1}", m_DMX2Texte.DMXKanal, m_DMXKanal.ToString());
 
+      m_liObjects.Clear();
       FillDataTableWithDMXKanal();
     }
 
@@ -816,6 +819,7 @@ namespace DMXGateway2
       buildKNXObjectDataGridView();
       m_LabelHeader.Text = String.Format("{0}: {1}", m_DMX2Texte.KNXObject, "");
 
+      m_liObjects.Clear();
       FillDataTableWithKNXObject();
     }
 
