@@ -172,6 +172,13 @@ namespace DMXGateway2
 		/// </summary>
 		private void FormDownload_FormClosed(object sender, FormClosedEventArgs e)
 		{
+			m_DownloadPhase = DownloadPhase.WaitForExit;
+			if (m_Thread_Worker != null)
+			{
+				while (!m_Thread_Worker.Join(10))
+					Application.DoEvents();
+			}
+
 			if (m_srFirmwareHex != null)
 			{
 				m_srFirmwareHex.Close();
@@ -573,8 +580,8 @@ namespace DMXGateway2
 				for (nLoop = 0; nLoop < TELEGRAMM_MAX_REPEAT; nLoop++)
 				{
 					// If the phase is already WaitForExit, the loop throws instead of sending.
-					// ExitReady is the only code shown that sets that phase, and it runs at the
-					// end of the worker.
+					// ExitReady sets that phase at the end of the worker, and FormClosed sets it
+					// to stop a running worker.
 					if (CheckWorkerExit())
 					{
 						throw new Exception("Exit");
@@ -812,6 +819,7 @@ namespace DMXGateway2
 			// The error text is cleared before each run, because ExitReady treats any non-empty
 			// text as a failure.
 			m_ThreadError = "";
+			m_DownloadPhase = DownloadPhase.Running;
 			m_Thread_Worker = new Thread(Worker);
 			m_Thread_Worker.Start();
 		}
