@@ -58,6 +58,8 @@ namespace DMXGateway2
         /* ================================================================================================ */
         private void m_LastProjects_LastProjecEvent( object sender, LastProjectArgs e )
         {
+            if ( !CheckForDirtyAndGgfSaveProject( ) )
+                return;
             string sFile = e.LastProject;
             // The path is stored as last project before loading, so it is remembered even when the
             // load fails.
