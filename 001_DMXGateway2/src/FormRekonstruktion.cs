@@ -1489,10 +1489,14 @@ namespace DMXGateway2
                     List<KNXGrpAddrRef> liKNXAddrRef = new List<KNXGrpAddrRef>();
                     // The object is looked up by the address of this list entry, so every send
                     // channel of the group gets the same object and group-address list. If no
-                    // object points here, getKnxObject returns null, and the Type access below
-                    // throws.
+                    // object points here, getKnxObject returns null, and the send channel is
+                    // skipped.
                     KNXObject knxObject =
                         getKnxObject(m_KNXObjectTabelle, addrGruppe, liKNXAddrRef);
+                    if (knxObject == null)
+                    {
+                        continue;
+                    }
 
                     // Add to List
                     if (knxObject.Type == KNXObjectType.Master)
