@@ -28,8 +28,7 @@ namespace DMXGateway2
         byte[] RxBuffer = new byte[MAX_RxBuffer];
         /// <summary>
         /// Reallocated by RxAuswertung to the exact decoded length, so ChecksummeOk can treat the
-        /// last element as the checksum; control-character replies reuse index 0 of whatever buffer
-        /// is current.
+        /// last element as the checksum; control-character replies get a fresh one-byte buffer.
         /// </summary>
         byte[] RxBinBuffer = new byte[MAX_RxBuffer];    /* Binärdaten: halbe Bytes in HEXAscii sind kürzer */
         byte[] TxBinBuffer = new byte[MAX_TxBuffer];
@@ -342,7 +341,7 @@ namespace DMXGateway2
                         case NOP:
                             cbRx = 0;
                             cbRxBin = 1;
-                            RxBinBuffer[0] = bRx;
+                            RxBinBuffer = new byte[] { bRx };
                             return true;
 
                         default:
