@@ -155,6 +155,7 @@ namespace DMXGateway2.RS232
 			{
 				this.m_TcpIpPort.DataReceived += new EventHandler<EventArgs>(this.m_TcpIpPort_DataReceived);
 			}
+			m_fConnected = true;
 		}
 
 		void m_TcpIpPort_DataReceived(object sender, EventArgs e)
@@ -182,6 +183,7 @@ namespace DMXGateway2.RS232
 			{
 				this.m_TcpIpPort.DataReceived -= new EventHandler<EventArgs>(this.m_TcpIpPort_DataReceived);
 			}
+			m_fConnected = false;
 		}
 
 		/// <summary>
