@@ -708,7 +708,7 @@ namespace KNXBasics
         Trace.WriteLine("internal Error: TreeViewGroupAddrsManager.m_GroupAddrs_ChangeMainGroupEvent()");
         return;
       }
-      _tn.Text = _mgrp.ToString();
+      _tn.Text = _mgrp.ToString(m_Is2Stufig);
     }
 
     private void m_GroupAddrs_ChangeMiddleGroupEvent(object sender, ChangeMiddleGroupArgs e)
@@ -736,7 +736,7 @@ namespace KNXBasics
         Trace.WriteLine("internal Error: TreeViewGroupAddrsManager.m_GroupAddrs_ChangeSubGroupEvent()");
         return;
       }
-      _tn.Text = _sgrp.ToString();
+      _tn.Text = _sgrp.ToString(m_GroupAddrs.Is2Stufig);
       if (_sgrp.Type == KNXObjectType.undefined)
       {
         _tn.ImageIndex = (int)KNXGaIconStatus.undef;
