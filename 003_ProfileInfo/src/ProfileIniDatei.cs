@@ -65,7 +65,7 @@ namespace ProfileInfo
                         try
                         {
                             sDir = System.IO.Path.GetDirectoryName(m_sPath);
-                            System.IO.Directory.CreateDirectory(sDir);
+                            if (!String.IsNullOrEmpty(sDir)) System.IO.Directory.CreateDirectory(sDir);
                         }
                         catch
                         {
