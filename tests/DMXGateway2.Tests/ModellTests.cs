@@ -76,6 +76,11 @@ namespace DMXGateway2.Tests
             Assert.Equal(3, gruppe.AnzahlKanal);
             Assert.Equal("5 200 3 40", string.Format("{0} {1} {2} {3}", gruppe.Parameter.MinWert, gruppe.Parameter.MaxWert,
                 gruppe.Parameter.DimGeschwAuf, gruppe.Parameter.DimGeschwAb));
+
+            // Mehr Objekte, als die Objekttabelle fasst, brechen das Übersetzen ab
+            KNXObjectTabelle objekte = new KNXObjectTabelle(compiler.MemoryKNXObjectTabelle.AddrStart, compiler.MemoryKNXObjectTabelle.AddrEnde);
+            objekte.Phase1(Enumerable.Range(0, 1025).Select(i => new KNXObjectToDMXAddress { knxObject = new KNXObject() }).ToList());
+            Assert.Throws<Exception>(() => objekte.Phase2());
         }
 
         [Fact]

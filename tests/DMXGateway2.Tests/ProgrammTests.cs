@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -56,6 +57,7 @@ namespace DMXGateway2.Tests
             int nZeilen = 0;
             KNXObjectType typGruen = KNXObjectType.Wert;
             string sKopfAdressen = null;
+            bool bHauptgruppeBearbeitet = false;
             ProgrammLaeuft(new string[] { sProjekt }, main =>
             {
                 TreeView tvKnx = Feld<TreeView>(main, "treeViewKnx");
@@ -69,6 +71,13 @@ namespace DMXGateway2.Tests
                 // Die Wurzel der Adressen zeigt die Hauptgruppen: Spalte 0 hält die Adresse
                 tvKnx.SelectedNode = tvKnx.Nodes[0];
                 sKopfAdressen = dgv.Columns[0].HeaderText + "=" + dgv.Rows[0].Cells[0].Value;
+                // Danach die Liste der DMX-Gruppen: ein Doppelklick bearbeitet keine Hauptgruppe,
+                // und das Kontextmenü öffnet auf der Wurzel ohne Fehler
+                tvDmx.SelectedNode = tvDmx.Nodes[0];
+                WennOffen<FormEditGroupaddress>(dlg => { bHauptgruppeBearbeitet = true; dlg.Close(); });
+                dgv.Rows[0].Selected = true;
+                Rufe(Feld<DataGridViewManager>(main, "m_DataGridViewManager"), "m_DataGridView_DoubleClick", dgv, EventArgs.Empty);
+                Rufe(main, "contextMenuKNXObject_Opening", null, new CancelEventArgs());
                 // Löschen aus dem Kontextmenü nimmt den Kanal aus dem Baum
                 tvDmx.SelectedNode = tvDmx.Nodes[0].Nodes[0].Nodes[1];
                 Rufe(main, "cmenuDmxChannelDel_Click");
@@ -86,6 +95,7 @@ namespace DMXGateway2.Tests
             Assert.Contains("DMX 12: Grün", asDmx);
             Assert.Equal(2, nZeilen);
             Assert.Equal("Adresse=1/-/-", sKopfAdressen);
+            Assert.False(bHauptgruppeBearbeitet);
             Assert.Contains("DMX 11: Rot", asDmxGeloescht);
             Assert.DoesNotContain("DMX 12: Grün", asDmxGeloescht);
             Assert.Equal(KNXObjectType.undefined, typGruen);
@@ -116,6 +126,54 @@ namespace DMXGateway2.Tests
             });
 
             Assert.Equal(7, dVorschlag);
+        }
+
+        [Fact]
+        public void DMXGruppeEndetSpaetestensAmLetztenKanal()
+        {
+            string sProjekt = ProjektSpeichern();
+
+            DMXGruppe gruppe = null;
+            ProgrammLaeuft(new string[] { sProjekt }, main =>
+            {
+                TreeView tvDmx = Feld<TreeView>(main, "treeViewDmx");
+                tvDmx.SelectedNode = tvDmx.Nodes[0].Nodes[0];
+                gruppe = (DMXGruppe)tvDmx.SelectedNode.Tag;
+                WennOffen<FormEditDmxGruppenParameter>(dlg =>
+                {
+                    Feld<NumericUpDown>(dlg, "numericUpDownStartKanal").Value = 501;
+                    NumericUpDown anzahl = Feld<NumericUpDown>(dlg, "numericUpDownAnzahlKanal");
+                    anzahl.Value = anzahl.Maximum;
+                    Rufe(dlg, "buttonOk_Click");
+                });
+                Rufe(main, "cmenuDmxGroupEdit_Click");
+                WennOffen<Form>(mb => mb.DialogResult = DialogResult.No, "MessageBoxForm");
+            });
+
+            Assert.Equal(500, gruppe.StartKanal);
+            Assert.Equal(Festwerte.AnzahlSendekanalMAX, gruppe.StartKanal + gruppe.AnzahlKanal);
+        }
+
+        [Fact]
+        public void ZuletztBenutztesProjektFragtVorDemWechselNachDemSpeichern()
+        {
+            string sProjekt = ProjektSpeichern();
+
+            string sFrage = null, sErwartet = null;
+            bool bNochGeaendert = false;
+            ProgrammLaeuft(new string[] { sProjekt }, main =>
+            {
+                sErwartet = Feld<DMX2Texte>(main, "m_DMX2Texte").SaveBecauseProjektIsDirty;
+                Feld<DMX2Projekt>(main, "m_DMX2Projekt").IsDirty = true;
+                // Abbrechen behält das geänderte Projekt
+                WennOffen<Form>(mb => { sFrage = Feld<string>(mb, "msgbox_text"); mb.DialogResult = DialogResult.Cancel; }, "MessageBoxForm");
+                Rufe(main, "m_LastProjects_LastProjecEvent", null, new LastProjectArgs(sProjekt));
+                bNochGeaendert = Feld<DMX2Projekt>(main, "m_DMX2Projekt").IsDirty;
+                WennOffen<Form>(mb => mb.DialogResult = DialogResult.No, "MessageBoxForm");
+            });
+
+            Assert.Equal(sErwartet, sFrage);
+            Assert.True(bNochGeaendert);
         }
 
         [Fact]
@@ -329,9 +387,10 @@ namespace DMXGateway2.Tests
             timer.Start();
         }
 
-        internal static void Rufe(object _Objekt, string _Methode)
+        internal static void Rufe(object _Objekt, string _Methode, params object[] _Argumente)
         {
-            _Objekt.GetType().GetMethod(_Methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_Objekt, new object[] { null, EventArgs.Empty });
+            _Objekt.GetType().GetMethod(_Methode, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_Objekt,
+                _Argumente.Length == 0 ? new object[] { null, EventArgs.Empty } : _Argumente);
         }
 
         private static string[] Knoten(TreeNodeCollection _Knoten)
