@@ -1406,13 +1406,13 @@ namespace DMXGateway2
             int idx = 0;
             for (int i = 0; i < Festwerte.AnzahlSendekanalMAX; i++)
             {
-                // Each slave DMX object entry has 3 bytes: a flag byte and a group address word.
+                // Each slave DMX object entry has 3 bytes: a flag byte and a KNX object number word.
                 // This matches the addrEnde computed in Load.
                 byte ko = m_DMXObjectTabelle.GetByte(ref idx);
-                ushort grpAddr = m_DMXObjectTabelle.GetWord(ref idx);
-                // A group address of 0xFFFF marks an unused channel, so no channel is created for
+                ushort knxObjNr = m_DMXObjectTabelle.GetWord(ref idx);
+                // An object number of 0xFFFF marks an unused channel, so no channel is created for
                 // it. Channel numbers still follow the loop index i, which keeps the gaps.
-                if (grpAddr != 0xffff)
+                if (knxObjNr != 0xffff)
                 {
                     KNXTypFlags knxTypFlags = new KNXTypFlags(ko);
 
@@ -1430,7 +1430,7 @@ namespace DMXGateway2
                     dmxKanal.knxObject.Flags.Update = knxTypFlags.Update;
                     dmxKanal.knxObject.Flags.Transmit = knxTypFlags.Transmit;
                     dmxKanal.knxObject.Flags.ReadOnInit = knxTypFlags.ReadOnInit;
-                    RekonstruiereGetGARefs(grpAddr, dmxKanal.knxAddrs);
+                    RekonstruiereGetGARefs(knxObjNr, dmxKanal.knxAddrs);
 
                     dmxGruppe.Add(dmxKanal);
                 }
