@@ -53,9 +53,9 @@ namespace DMXGateway2
             // Formtext
             this.Text = m_Sprache.TranslateText(this.Name, "Caption");
             // Translate all views
-            FieldInfo[] teste = this.GetType().GetFields(
+            FieldInfo[] fields = this.GetType().GetFields(
                 BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
-            foreach (FieldInfo field in teste)
+            foreach (FieldInfo field in fields)
             {
                 m_Sprache.TranslateObject((Form)this, field.GetValue(this));
             }

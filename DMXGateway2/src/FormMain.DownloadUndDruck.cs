@@ -22,10 +22,10 @@ namespace DMXGateway2
 
 		private void DMXGroupAdd(DMXBasisGruppen _DMXBasisGruppen)
 		{
-			int sIndex = m_TreeViewDMXManager.GetNextDMXChannel();
+			int startKanal = m_TreeViewDMXManager.GetNextDMXChannel();
 			FormSelectDMXGruppe frm = new FormSelectDMXGruppe(m_Profile, m_Sprache, m_DMX2Projekt.Daten.DeviceParameter.IsMaster, _DMXBasisGruppen);
 
-			frm.Startkanal = sIndex;
+			frm.Startkanal = startKanal;
 			frm.AnzahlSendeKanal = m_DMX2Projekt.Daten.DeviceParameter.AnzahlSendekanal;
 			DialogResult dlgRes = frm.ShowDialog();
 			if (dlgRes == DialogResult.OK)

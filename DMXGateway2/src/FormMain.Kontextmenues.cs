@@ -394,9 +394,9 @@ namespace DMXGateway2 {
           newMiddleGrp,
           IsGroupNameUsedForIP);
       _FormNewGrpAddr.AddMiddleGroup += FormGA_AddMiddleGroup;
-      DialogResult _previousDialogResult = _FormNewGrpAddr.ShowDialog();
+      DialogResult _dialogResult = _FormNewGrpAddr.ShowDialog();
       // wenn OK gedrückt
-      if (_previousDialogResult == DialogResult.OK) {
+      if (_dialogResult == DialogResult.OK) {
         // The section is recomputed from the value the user confirmed, not from the parent used
         // for reading, so the next add under the same main group picks up this value.
         section = (newMiddleGrp.Value & 0x7800).ToString();
@@ -458,9 +458,9 @@ namespace DMXGateway2 {
               newSubGrp,
               IsGroupNameUsedForIP );
       _FormNewGrpAddr.AddSubGroup += FormGA_AddSubGroup;
-      DialogResult _previousDialogResult = _FormNewGrpAddr.ShowDialog();
+      DialogResult _dialogResult = _FormNewGrpAddr.ShowDialog();
       // wenn OK gedrückt
-      if (_previousDialogResult == DialogResult.OK) {
+      if (_dialogResult == DialogResult.OK) {
         // 0x7F00 keeps main and middle bits and drops the low 8, so the remembered sub value is
         // stored per middle group; e.g. 0x0A05 is stored under section "2560".
         section = (newSubGrp.Value & 0x7F00).ToString();
@@ -547,9 +547,9 @@ namespace DMXGateway2 {
               this.m_DMX2Projekt, newSubGrp,
               IsGroupNameUsedForIP);
       _FormNewGrpAddr.AddSubGroup += FormGA_AddSubGroup;
-      DialogResult _previousDialogResult = _FormNewGrpAddr.ShowDialog();
+      DialogResult _dialogResult = _FormNewGrpAddr.ShowDialog();
       // wenn OK gedrückt
-      if (_previousDialogResult == DialogResult.OK) {
+      if (_dialogResult == DialogResult.OK) {
         // In 2-level mode the sub group hangs directly under a main group, so the mask 0x7800
         // groups by main group only; e.g. 0x0812 is stored under "2048".
         section = (newSubGrp.Value & 0x7800).ToString();
@@ -592,8 +592,8 @@ namespace DMXGateway2 {
     private void treeViewDmx_DragOver (object sender, DragEventArgs e) {
       // Starts at None so every early return refuses the drop.
       e.Effect = DragDropEffects.None;
-      TreeNode items = (TreeNode) e.Data.GetData(typeof (TreeNode));
-      if (items == null || !(items.Tag is SubGroup)) {
+      TreeNode dragNode = (TreeNode) e.Data.GetData(typeof (TreeNode));
+      if (dragNode == null || !(dragNode.Tag is SubGroup)) {
         return;
       }
       Point point = new Point(e.X, e.Y);
@@ -608,9 +608,9 @@ namespace DMXGateway2 {
       // Dropping on a channel node redirects to its first child when that child is a KNX object,
       // so a channel can be used as a larger drop target.
       if (_dmxKanal != null) {
-        TreeNode _firstValue = destNode.FirstNode;
-        if (_firstValue != null && _firstValue.Tag is KNXObject) {
-          destNode = _firstValue;
+        TreeNode _firstNode = destNode.FirstNode;
+        if (_firstNode != null && _firstNode.Tag is KNXObject) {
+          destNode = _firstNode;
         }//if
       }//if
       if (!(destNode.Tag is KNXObject)) {
@@ -624,7 +624,7 @@ namespace DMXGateway2 {
           return;
         }
       }
-      SubGroup _subGroup = items.Tag as SubGroup;
+      SubGroup _subGroup = dragNode.Tag as SubGroup;
       if (_subGroup == null) {
         return;
       }
@@ -672,11 +672,11 @@ namespace DMXGateway2 {
     /// </summary>
     private void treeViewDmx_DragDrop (object sender, DragEventArgs e) {
       e.Effect = DragDropEffects.None;
-      TreeNode items = (TreeNode) e.Data.GetData(typeof (TreeNode));
-      if (items == null) {
+      TreeNode dragNode = (TreeNode) e.Data.GetData(typeof (TreeNode));
+      if (dragNode == null) {
         return;
       }
-      SubGroup _subGroup = items.Tag as SubGroup;
+      SubGroup _subGroup = dragNode.Tag as SubGroup;
       if (_subGroup == null) {
         return;
       }
@@ -794,8 +794,8 @@ namespace DMXGateway2 {
       // The new channel is marked INT1 only when every existing channel in the group is a Wert
       // (8-bit INT1) channel; an empty group counts as INT1.
       bool IsINT1 = true;
-      foreach (DMXKanal _knx in _dmxGruppe.liKanal) {
-        if (_knx.knxObject.Type != KNXObjectType.Wert) {
+      foreach (DMXKanal _kanal in _dmxGruppe.liKanal) {
+        if (_kanal.knxObject.Type != KNXObjectType.Wert) {
           IsINT1 = false;
         }//if
       }//foreach

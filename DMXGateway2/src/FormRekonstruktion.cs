@@ -1049,7 +1049,7 @@ namespace DMXGateway2
         /// </summary>
         private int AnzahlKanalGruppenParameterBloecke()
         {
-            int lenghtData = 0;
+            int anzahlBloecke = 0;
 
             // Datenanalyse, ob vollstaendig
             int idx = 0;
@@ -1060,7 +1060,7 @@ namespace DMXGateway2
                 ushort cnt = m_KanalGruppenListe.GetWord(ref idx);
                 if (cnt == 0xFFFF)
                 {// Ende kennung → Datenübertragung beendet
-                    return lenghtData;
+                    return anzahlBloecke;
                 }
                 idx = idx + 3 + (2 * cnt);
                 // The walk stops at the buffer end as well as at 0xFFFF, so a list without an end
@@ -1068,9 +1068,9 @@ namespace DMXGateway2
                 // are counted.
                 if (idx + 2 > m_KanalGruppenListe.Size)
                 {
-                    return lenghtData;
+                    return anzahlBloecke;
                 }
-                lenghtData++;
+                anzahlBloecke++;
             }
         }
 
@@ -1408,13 +1408,13 @@ namespace DMXGateway2
             {
                 // Each slave DMX object entry has 3 bytes: a flag byte and a KNX object number word.
                 // This matches the addrEnde computed in Load.
-                byte ko = m_DMXObjectTabelle.GetByte(ref idx);
+                byte flags = m_DMXObjectTabelle.GetByte(ref idx);
                 ushort knxObjNr = m_DMXObjectTabelle.GetWord(ref idx);
                 // An object number of 0xFFFF marks an unused channel, so no channel is created for
                 // it. Channel numbers still follow the loop index i, which keeps the gaps.
                 if (knxObjNr != 0xffff)
                 {
-                    KNXTypFlags knxTypFlags = new KNXTypFlags(ko);
+                    KNXTypFlags knxTypFlags = new KNXTypFlags(flags);
 
                     DMXKanal dmxKanal = new DMXKanal();
                     dmxKanal.KanalName = "DMXKanal8Bit";

@@ -9,13 +9,13 @@ namespace DMXGateway2 {
 		/// </summary>
 		public static int ToInt32(uint _UInt32)
 		{
-			uint Tausend_HI = (_UInt32 >> 16) & 0xFFFF;
-			uint Tausend_LO = (_UInt32 & 0xFFFF);
+			uint Temp_HI = (_UInt32 >> 16) & 0xFFFF;
+			uint Temp_LO = (_UInt32 & 0xFFFF);
 
-			Int32 Tausend_Temporary_Int_HI = Convert.ToInt32(Tausend_HI);
-			Int32 Tausend_Temporary_Int_LO = Convert.ToInt32(Tausend_LO);
+			Int32 Int32_Temp_HI = Convert.ToInt32(Temp_HI);
+			Int32 Int32_Temp_LO = Convert.ToInt32(Temp_LO);
 
-			return (Tausend_Temporary_Int_HI << 16) + Tausend_Temporary_Int_LO;
+			return (Int32_Temp_HI << 16) + Int32_Temp_LO;
 		}
 
 		/// <summary>
@@ -38,13 +38,13 @@ namespace DMXGateway2 {
 		/// </summary>
 		public static long ToInt64(ulong _UInt64)
 		{
-			ulong Tausend_HI = (_UInt64 >> 32) & 0xFFFFFFFF;
-			ulong Tausend_LO = (_UInt64 & 0xFFFFFFFF);
+			ulong Temp_HI = (_UInt64 >> 32) & 0xFFFFFFFF;
+			ulong Temp_LO = (_UInt64 & 0xFFFFFFFF);
 
-			Int64 Tausend_Temporary_Int_HI = Convert.ToInt64(Tausend_HI);
-			Int64 Tausend_Temporary_Int_LO = Convert.ToInt64(Tausend_LO);
+			Int64 Int64_Temp_HI = Convert.ToInt64(Temp_HI);
+			Int64 Int64_Temp_LO = Convert.ToInt64(Temp_LO);
 
-			return (Tausend_Temporary_Int_HI << 32) + Tausend_Temporary_Int_LO;
+			return (Int64_Temp_HI << 32) + Int64_Temp_LO;
 		}
 
 		public static ulong ToUInt64(Int64 _Int64)
@@ -87,10 +87,10 @@ namespace DMXGateway2 {
 		/// </summary>
 		public static string To3ByteTimeStamp(uint _Data)
 		{
-			ulong Sekunden = _Data % 60;
+			ulong Minuten = _Data % 60;
 			_Data /= 60;
 
-			ulong Minuten = _Data % 24;
+			ulong Stunden = _Data % 24;
 			_Data /= 24;
 
 			ulong Tage = 1 + _Data % 31;
@@ -101,7 +101,7 @@ namespace DMXGateway2 {
 
 			ulong Jahre = _Data+2008;
 
-			return Tage.ToString() + "." + Monate.ToString() + "." + Jahre.ToString() + " " + string.Format("{0:00}:{1:00} ", Minuten, Sekunden);
+			return Tage.ToString() + "." + Monate.ToString() + "." + Jahre.ToString() + " " + string.Format("{0:00}:{1:00} ", Stunden, Minuten);
 		}
 
 		/// <summary>

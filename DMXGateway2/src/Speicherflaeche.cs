@@ -142,15 +142,15 @@ namespace DMXGateway2 {
         public Boolean AddAsWord(int _Data) {
             // With IsBigEndian false, 0x1234 is written as 0x34, 0x12; with it true, as 0x12,
             // 0x34. If the first byte fits and the second does not, the first byte stays written.
-            Byte bLowByte  = (byte)((_Data >> 8) & 0xFF);
-            Byte bHighByte = (byte)((_Data   )   & 0xFF);
+            Byte bHighByte = (byte)((_Data >> 8) & 0xFF);
+            Byte bLowByte  = (byte)((_Data   )   & 0xFF);
             //
             if (m_IsBigEndian) {
-                if (!AddAsByte(bLowByte) ) return false;
                 if (!AddAsByte(bHighByte)) return false;
+                if (!AddAsByte(bLowByte) ) return false;
             } else {
-                if (!AddAsByte(bHighByte)) return false;
                 if (!AddAsByte(bLowByte) ) return false;
+                if (!AddAsByte(bHighByte)) return false;
             }
             return true;
         }
@@ -192,20 +192,20 @@ namespace DMXGateway2 {
         /// <param name="Offset"></param>
         /// <returns></returns>
         public UInt16 GetWord(ref int Offset) {
-            Byte bLowByte  = 0;
             Byte bHighByte = 0;
+            Byte bLowByte  = 0;
             if (m_IsBigEndian) {
-                bLowByte  = GetByte(ref Offset);
                 bHighByte = GetByte(ref Offset);
+                bLowByte  = GetByte(ref Offset);
             } else {
                 // Mirrors AddAsWord: with IsBigEndian false the first byte is the low byte, so
                 // 0x34, 0x12 reads back as 0x1234.
-                bHighByte = GetByte(ref Offset);
                 bLowByte  = GetByte(ref Offset);
+                bHighByte = GetByte(ref Offset);
             }
-            UInt16 Value = bLowByte;
+            UInt16 Value = bHighByte;
             Value <<= 8;
-            Value += bHighByte;
+            Value += bLowByte;
             return Value;
         }
         /// <summary>

@@ -750,9 +750,9 @@ namespace KNXBasics
             // NoStartStopChar throws on an unquoted address. That exception is not caught here and
             // ends the whole import in EtsImportFromFile.
             SubMainMiddle = NoStartStopChar(sSplit[3]);
-            string[] adreesses = SubMainMiddle.Split('/');
+            string[] adressTeile = SubMainMiddle.Split('/');
 
-            if (adreesses.Length!=3)
+            if (adressTeile.Length!=3)
                 return false;
 
             // An empty column is recognised only as exactly one space, which is what the export
@@ -765,16 +765,16 @@ namespace KNXBasics
                 {
                     // Convert.ToUInt16 throws on text that is not a number or lies outside
                     // 0–65535. This is turned into a rejected row.
-                    uMain = Convert.ToUInt16(adreesses[0]);
+                    uMain = Convert.ToUInt16(adressTeile[0]);
                 }
                 catch
                 {
                     return false;
                 }
                 // Mittel- und Sub-Gruppe müssen leer sein
-                if (adreesses[1] != "-")
+                if (adressTeile[1] != "-")
                     return false;
-                if (adreesses[2] != "-")
+                if (adressTeile[2] != "-")
                     return false;
                 // Hauptgruppe speichern
                 AddMaingroup(sName, uMain);
@@ -786,15 +786,15 @@ namespace KNXBasics
                 sName = NoStartStopChar(sSplit[1]);
                 try
                 {
-                    uMain   = Convert.ToUInt16(adreesses[0]);
-                    uMiddle = Convert.ToUInt16(adreesses[1]);
+                    uMain   = Convert.ToUInt16(adressTeile[0]);
+                    uMiddle = Convert.ToUInt16(adressTeile[1]);
                 }
                 catch
                 {
                     return false;
                 }
                 // Sub-Gruppe muss leer sein
-                if (adreesses[2] != "-")
+                if (adressTeile[2] != "-")
                     return false;
               
                 AddMiddlegroup(sName, uMain, uMiddle);
@@ -806,9 +806,9 @@ namespace KNXBasics
                 sName = NoStartStopChar(sSplit[2]);
                 try
                 {
-                    uMain   = Convert.ToUInt16(adreesses[0]);
-                    uMiddle = Convert.ToUInt16(adreesses[1]);
-                    uSub    = Convert.ToUInt16(adreesses[2]);
+                    uMain   = Convert.ToUInt16(adressTeile[0]);
+                    uMiddle = Convert.ToUInt16(adressTeile[1]);
+                    uSub    = Convert.ToUInt16(adressTeile[2]);
                 }
                 catch
                 {

@@ -799,22 +799,22 @@ namespace KNXBasics
     /// </summary>
     public bool Update(SubGroup _sug)
     {
-      TreeNode tnString = FindTreeNode(_sug);
-      if (tnString == null)
+      TreeNode _tn = FindTreeNode(_sug);
+      if (_tn == null)
         return false;
-      SubGroup _sgrp = tnString.Tag as SubGroup;
+      SubGroup _sgrp = _tn.Tag as SubGroup;
       if (_sgrp == null)
         return false;
       if (_sgrp.Type == KNXObjectType.undefined)
       {
-        tnString.ImageIndex = (int)KNXGaIconStatus.undef;
+        _tn.ImageIndex = (int)KNXGaIconStatus.undef;
       }
       else
       {
-        tnString.ImageIndex = (int)KNXGaIconStatus.Sub;
+        _tn.ImageIndex = (int)KNXGaIconStatus.Sub;
       }
-      tnString.SelectedImageIndex = tnString.ImageIndex;
-      tnString.Text = _sgrp.ToString(m_GroupAddrs.Is2Stufig);
+      _tn.SelectedImageIndex = _tn.ImageIndex;
+      _tn.Text = _sgrp.ToString(m_GroupAddrs.Is2Stufig);
       return true;
     }
 
@@ -824,39 +824,39 @@ namespace KNXBasics
     /// </summary>
     public void UpdateKNXAddrs()
     {
-      foreach (TreeNode _tntsug in m_TreeView.Nodes[0].Nodes)         // MainGroup
+      foreach (TreeNode _tnMain in m_TreeView.Nodes[0].Nodes)         // MainGroup
       {
-        MainGroup _mgnode = _tntsug.Tag as MainGroup;
+        MainGroup _mgnode = _tnMain.Tag as MainGroup;
         if (_mgnode == null)
           continue;
-        _tntsug.Text = _mgnode.ToString(m_Is2Stufig);
+        _tnMain.Text = _mgnode.ToString(m_Is2Stufig);
         if (m_Is2Stufig)
         {
-          foreach (TreeNode _tnotsug in _tntsug.Nodes)    // SubGroup
+          foreach (TreeNode _tnSub in _tnMain.Nodes)    // SubGroup
           {
-            SubGroup _mgnode2 = _tnotsug.Tag as SubGroup;
-            if (_mgnode2 != null)
+            SubGroup _sgnode = _tnSub.Tag as SubGroup;
+            if (_sgnode != null)
             {
-              _tnotsug.Text = _mgnode2.ToString(m_Is2Stufig);
+              _tnSub.Text = _sgnode.ToString(m_Is2Stufig);
             }
           }
         }
         else
         {
-          foreach (TreeNode _tnotsug in _tntsug.Nodes)    // MiddleGroup
+          foreach (TreeNode _tnMiddle in _tnMain.Nodes)    // MiddleGroup
           {
-            MiddleGroup _mgnode2 = _tnotsug.Tag as MiddleGroup;
-            if (_mgnode2 != null)
+            MiddleGroup _mignode = _tnMiddle.Tag as MiddleGroup;
+            if (_mignode != null)
             {
-              _tnotsug.Text = _mgnode2.ToString();
+              _tnMiddle.Text = _mignode.ToString();
             }
 
-            foreach (TreeNode _tntfug in _tnotsug.Nodes)   // SubGroup
+            foreach (TreeNode _tnSub in _tnMiddle.Nodes)   // SubGroup
             {
-              SubGroup _mgnode3 = _tntfug.Tag as SubGroup;
-              if (_mgnode3 != null)
+              SubGroup _sgnode = _tnSub.Tag as SubGroup;
+              if (_sgnode != null)
               {
-                _tntfug.Text = _mgnode3.ToString(m_Is2Stufig);
+                _tnSub.Text = _sgnode.ToString(m_Is2Stufig);
               }
             }
           }

@@ -21,7 +21,7 @@ namespace ProfileInfo
         /// </summary>
         public ProfileInfo4(String _sAppDatei)
         {
-            String sAppFile = Path.GetFileNameWithoutExtension(_sAppDatei) + ".ini";
+            String sIniName = Path.GetFileNameWithoutExtension(_sAppDatei) + ".ini";
             String sCompanyName = Application.CompanyName;
             String sProductName = Application.ProductName;
 
@@ -37,14 +37,14 @@ namespace ProfileInfo
 
             String sPfadInit;
             String sPfadData;
-            sPfadInit = sCommonPath + Path.DirectorySeparatorChar + sCompanyName + Path.DirectorySeparatorChar + sProductName + Path.DirectorySeparatorChar + sAppFile;
+            sPfadInit = sCommonPath + Path.DirectorySeparatorChar + sCompanyName + Path.DirectorySeparatorChar + sProductName + Path.DirectorySeparatorChar + sIniName;
             m_ProfileInit = new ProfileInfo4Treiber(sPfadInit);
             // The machine-wide file only supplies defaults, so it is never created or saved by
             // this class.
             m_ProfileInit.ReadWrite = false;
 
 
-            sPfadData = sRoamingPath + Path.DirectorySeparatorChar + sCompanyName + Path.DirectorySeparatorChar + sProductName + Path.DirectorySeparatorChar + sAppFile;
+            sPfadData = sRoamingPath + Path.DirectorySeparatorChar + sCompanyName + Path.DirectorySeparatorChar + sProductName + Path.DirectorySeparatorChar + sIniName;
             m_ProfileData = new ProfileInfo4Treiber(sPfadData);
             m_ProfileData.ReadWrite = true;
         }

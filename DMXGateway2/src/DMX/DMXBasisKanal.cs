@@ -92,10 +92,10 @@ namespace DMXGateway2.DMX
 				// The list is emptied first. One unreadable file stops the loop, shows a message
 				// and returns false, and only the templates read before it stay in the list.
 				this.m_liKanal.Clear();
-				string[] Dirs = Directory.GetFiles(_RootDir, DMXBasisKanal.SuchMuster);
-				foreach(string strDir in Dirs)
+				string[] Dateien = Directory.GetFiles(_RootDir, DMXBasisKanal.SuchMuster);
+				foreach(string strDatei in Dateien)
 				{
-					DMXKanal = this.LoadFromFile(strDir);
+					DMXKanal = this.LoadFromFile(strDatei);
 					if (DMXKanal != null)
 					{
 						this.m_liKanal.Add(DMXKanal);

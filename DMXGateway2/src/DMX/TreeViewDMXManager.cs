@@ -808,10 +808,10 @@ namespace DMXGateway2.DMX
             _tnChannel.ExpandAll();
         }
 
-        private void AddToTreeView(TreeNode _KNXObject, SubGroup _sug, bool _IsSender)
+        private void AddToTreeView(TreeNode _tnKNXObject, SubGroup _sug, bool _IsSender)
         {
             TreeNode tnSug = new TreeNode();
-            _KNXObject.Nodes.Add(tnSug);
+            _tnKNXObject.Nodes.Add(tnSug);
             tnSug.ContextMenuStrip = m_cmenuKNXGrpAddr;
             if (_IsSender)
             {
@@ -824,7 +824,7 @@ namespace DMXGateway2.DMX
             tnSug.SelectedImageIndex = tnSug.ImageIndex;
             tnSug.Tag = _sug;
             tnSug.Text = _sug.ToString(m_Is2Stufig);
-            _KNXObject.ExpandAll();
+            _tnKNXObject.ExpandAll();
         }
         #endregion
 
@@ -1070,9 +1070,9 @@ namespace DMXGateway2.DMX
                 if (Gruppe == _Gruppe)
                 {
                     SetDMXGroupText(tnGroup);
-                    foreach (TreeNode tnKNXObject in tnGroup.Nodes)
+                    foreach (TreeNode tnChannel in tnGroup.Nodes)
                     {
-                        SetDMXChannelText(tnKNXObject);
+                        SetDMXChannelText(tnChannel);
                     }
                     break;
                 }
@@ -1234,8 +1234,8 @@ namespace DMXGateway2.DMX
                 {
                     // Absolute channel: group start 10 plus offset 3 gives 13, shown to the user
                     // as 14.
-                    int Startkanal = gruppe.StartKanal + kanal.OffsetKanalNr;
-                    DMXCheckItem item = new DMXCheckItem(gruppe, kanal, Startkanal);
+                    int DMXKanalNr = gruppe.StartKanal + kanal.OffsetKanalNr;
+                    DMXCheckItem item = new DMXCheckItem(gruppe, kanal, DMXKanalNr);
                     foreach (DMXCheckItem i in items)
                     {
                         if (i.DMXKanalNr == item.DMXKanalNr)

@@ -120,7 +120,7 @@ namespace DMXGateway2.Debug
         {
             string pBase = "8Bit";
 
-            string pSystemCfg = CreateDatei(pBase);
+            string pPfad = CreateDatei(pBase);
 
             DMXGruppe sDMXGruppe = new DMXGruppe();
             sDMXGruppe.GruppenName = "DMXGruppe" + pBase;
@@ -131,7 +131,7 @@ namespace DMXGateway2.Debug
             sKanal.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanal);
 
-            Speichern(pSystemCfg, sDMXGruppe);
+            Speichern(pPfad, sDMXGruppe);
         }
 
         /// <summary>
@@ -142,7 +142,7 @@ namespace DMXGateway2.Debug
         {
             string pBase = "4Bit";
 
-            string pSystemCfg = CreateDatei(pBase);
+            string pPfad = CreateDatei(pBase);
 
             DMXGruppe sDMXGruppe = new DMXGruppe();
             sDMXGruppe.GruppenName = "DMXGruppe" + pBase;
@@ -153,7 +153,7 @@ namespace DMXGateway2.Debug
             sKanal.knxObject.Type = KNXObjectType.Dimmer;
             sDMXGruppe.Add(sKanal);
 
-            Speichern(pSystemCfg, sDMXGruppe);
+            Speichern(pPfad, sDMXGruppe);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace DMXGateway2.Debug
         {
             string pBase = "1Bit";
 
-            string pSystemCfg = CreateDatei(pBase);
+            string pPfad = CreateDatei(pBase);
 
             DMXGruppe sDMXGruppe = new DMXGruppe();
             sDMXGruppe.GruppenName = "DMXGruppe" + pBase;
@@ -174,7 +174,7 @@ namespace DMXGateway2.Debug
             sKanal.knxObject.Type = KNXObjectType.Schalter;
             sDMXGruppe.Add(sKanal);
 
-            Speichern(pSystemCfg, sDMXGruppe);
+            Speichern(pPfad, sDMXGruppe);
         }
 
         /// <summary>
@@ -185,7 +185,7 @@ namespace DMXGateway2.Debug
         {
             string pBase = "RGB";
 
-            string pSystemCfg = CreateDatei(pBase);
+            string pPfad = CreateDatei(pBase);
 
             DMXGruppe sDMXGruppe = new DMXGruppe();
             sDMXGruppe.GruppenName = "DMXGruppe" + pBase;
@@ -214,7 +214,7 @@ namespace DMXGateway2.Debug
             sKanalBlau.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalBlau);
 
-            Speichern(pSystemCfg, sDMXGruppe);
+            Speichern(pPfad, sDMXGruppe);
         }
 
         /// <summary>
@@ -224,7 +224,7 @@ namespace DMXGateway2.Debug
         {
             string pBase = "RGBW";
 
-            string pSystemCfg = CreateDatei(pBase);
+            string pPfad = CreateDatei(pBase);
 
             DMXGruppe sDMXGruppe = new DMXGruppe();
             sDMXGruppe.GruppenName = "DMXGruppe" + pBase;
@@ -259,7 +259,7 @@ namespace DMXGateway2.Debug
             sKanalWeiss.knxObject.Type = KNXObjectType.Wert;
             sDMXGruppe.Add(sKanalWeiss);
 
-            Speichern(pSystemCfg, sDMXGruppe);
+            Speichern(pPfad, sDMXGruppe);
         }
     }
 }

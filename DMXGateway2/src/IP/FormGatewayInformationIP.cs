@@ -327,13 +327,13 @@ namespace DMXGateway2.IP
 		{
 			try
 			{
-				// Fixed test address and payload: six bytes written from 0x1234 with no further
-				// messages following.
+				// Fixed test address and payload: six bytes written from 0x1234, taken from
+				// offset 0 of the array.
 				ushort start	= 0x1234;
-				ushort cRestMsg	= 0;
+				ushort wOffset	= 0;
 
 				byte[] data		= new byte[] { 0x12, 0x23, 0x34, 0x45, 0x56, 0x67 };
-				m_Protokoll.DownloadData(start, data.Length, ref data, cRestMsg);
+				m_Protokoll.DownloadData(start, data.Length, ref data, wOffset);
 			}
 			catch (Exception ex)
 			{

@@ -55,11 +55,11 @@ namespace DMXGateway2.KNX
             set { m_DMXrefKNXType = value; }
         }
 
-        private event EventHandler<AddKNXMainGroup> AddKNXMainGroupdress;
+        private event EventHandler<AddKNXMainGroup> AddKNXMainGroupEvent;
         public event EventHandler<AddKNXMainGroup> AddMainGroup
         {
-            add { AddKNXMainGroupdress += value; }
-            remove { AddKNXMainGroupdress -= value; }
+            add { AddKNXMainGroupEvent += value; }
+            remove { AddKNXMainGroupEvent -= value; }
         }
         /// <summary>
         /// Add and edit notifications go only to subscribers. With no subscriber nothing happens,
@@ -67,23 +67,23 @@ namespace DMXGateway2.KNX
         /// </summary>
         private void ggfAddMainGroup(MainGroup _MainGrp)
         {
-            if (AddKNXMainGroupdress != null)
+            if (AddKNXMainGroupEvent != null)
             {
-                AddKNXMainGroupdress(this, new AddKNXMainGroup(_MainGrp));
+                AddKNXMainGroupEvent(this, new AddKNXMainGroup(_MainGrp));
             }
         }
 
-        private event EventHandler<AddKNXMiddleGroup> AddKNXMiddleGroupdress;
+        private event EventHandler<AddKNXMiddleGroup> AddKNXMiddleGroupEvent;
         public event EventHandler<AddKNXMiddleGroup> AddMiddleGroup
         {
-            add { AddKNXMiddleGroupdress += value; }
-            remove { AddKNXMiddleGroupdress -= value; }
+            add { AddKNXMiddleGroupEvent += value; }
+            remove { AddKNXMiddleGroupEvent -= value; }
         }
         private void ggfAddMiddleGroup(MiddleGroup _MiddleGrp)
         {
-            if (AddKNXMiddleGroupdress != null)
+            if (AddKNXMiddleGroupEvent != null)
             {
-                AddKNXMiddleGroupdress(this, new AddKNXMiddleGroup(_MiddleGrp));
+                AddKNXMiddleGroupEvent(this, new AddKNXMiddleGroup(_MiddleGrp));
             }
         }
 
@@ -101,45 +101,45 @@ namespace DMXGateway2.KNX
             }
         }
 
-        private event EventHandler<EditKNXMainGroup> EditKNXMainGroupdress;
+        private event EventHandler<EditKNXMainGroup> EditKNXMainGroupEvent;
         public event EventHandler<EditKNXMainGroup> EditMainGroup
         {
-            add { EditKNXMainGroupdress += value; }
-            remove { EditKNXMainGroupdress -= value; }
+            add { EditKNXMainGroupEvent += value; }
+            remove { EditKNXMainGroupEvent -= value; }
         }
         private void ggfEditMainGroup(MainGroup _alt, MainGroup _neu)
         {
-            if (EditKNXMainGroupdress != null)
+            if (EditKNXMainGroupEvent != null)
             {
-                EditKNXMainGroupdress(this, new EditKNXMainGroup(_alt, _neu));
+                EditKNXMainGroupEvent(this, new EditKNXMainGroup(_alt, _neu));
             }
         }
 
-        private event EventHandler<EditKNXMiddleGroup> EditKNXMiddleGroupdress;
+        private event EventHandler<EditKNXMiddleGroup> EditKNXMiddleGroupEvent;
         public event EventHandler<EditKNXMiddleGroup> EditMiddleGroup
         {
-            add { EditKNXMiddleGroupdress += value; }
-            remove { EditKNXMiddleGroupdress -= value; }
+            add { EditKNXMiddleGroupEvent += value; }
+            remove { EditKNXMiddleGroupEvent -= value; }
         }
         private void ggfEditMiddleGroup(MiddleGroup _alt, MiddleGroup _neu)
         {
-            if (EditKNXMiddleGroupdress != null)
+            if (EditKNXMiddleGroupEvent != null)
             {
-                EditKNXMiddleGroupdress(this, new EditKNXMiddleGroup(_alt, _neu));
+                EditKNXMiddleGroupEvent(this, new EditKNXMiddleGroup(_alt, _neu));
             }
         }
 
-        private event EventHandler<EditKNXSubGroup> EditKNXSubGroupdress;
+        private event EventHandler<EditKNXSubGroup> EditKNXSubGroupEvent;
         public event EventHandler<EditKNXSubGroup> EditSubGroup
         {
-            add { EditKNXSubGroupdress += value; }
-            remove { EditKNXSubGroupdress -= value; }
+            add { EditKNXSubGroupEvent += value; }
+            remove { EditKNXSubGroupEvent -= value; }
         }
         private void ggfEditSubGroup(SubGroup _alt, SubGroup _neu)
         {
-            if (EditKNXSubGroupdress != null)
+            if (EditKNXSubGroupEvent != null)
             {
-                EditKNXSubGroupdress(this, new EditKNXSubGroup(_alt, _neu));
+                EditKNXSubGroupEvent(this, new EditKNXSubGroup(_alt, _neu));
             }
         }
         private KNXObjectType m_DMXrefKNXType = KNXObjectType.undefined;

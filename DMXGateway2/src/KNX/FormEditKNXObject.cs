@@ -162,45 +162,45 @@ namespace DMXGateway2.KNX {
     private void buttonOk_Click(object sender, EventArgs e) {
       // Set as soon as any field differs from the object, so the object is rewritten only when the
       // user actually changed something.
-      bool bOirg = false;
+      bool bGeaendert = false;
 
       KNXPriorityForEdit kpe = this.comboBoxPriority.SelectedItem as KNXPriorityForEdit;
       if (kpe.Priority != this.m_KNXObject.Priority) {
-        bOirg = true;
+        bGeaendert = true;
       }
 
       KNXObjectTypeForEdit kot = this.comboBoxType.SelectedItem as KNXObjectTypeForEdit;
       if( kot.Type != this.m_KNXObject.Type ) {
-        bOirg = true;
+        bGeaendert = true;
       }
 
       if (this.checkBoxCommunication.Checked != this.m_KNXObject.Flags.Communication) {
-        bOirg = true;
+        bGeaendert = true;
       }
 
       if (this.checkBoxRead.Checked != this.m_KNXObject.Flags.Read) {
-        bOirg = true;
+        bGeaendert = true;
       }
 
       if (this.checkBoxWrite.Checked != this.m_KNXObject.Flags.Write) {
-        bOirg = true;
+        bGeaendert = true;
       }
       
       if (this.checkBoxTransmit.Checked != this.m_KNXObject.Flags.Transmit) {
-        bOirg = true;
+        bGeaendert = true;
       }
 
       if (this.checkBoxUpdate.Checked != this.m_KNXObject.Flags.Update) {
-        bOirg = true;
+        bGeaendert = true;
       }
 
       if (this.checkBoxReadOnInit.Checked != this.m_KNXObject.Flags.ReadOnInit) {
-        bOirg = true;
+        bGeaendert = true;
       }
 
       // All fields are copied, not just the ones that changed; unchanged values are written back
       // as they are.
-      if (bOirg) {
+      if (bGeaendert) {
         this.m_KNXObject.Priority =  kpe.Priority;
         this.m_KNXObject.Type = kot.Type;
         this.m_KNXObject.Flags.Communication = this.checkBoxCommunication.Checked;

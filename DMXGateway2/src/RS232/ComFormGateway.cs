@@ -571,10 +571,10 @@ namespace DMXGateway2.RS232
 				// Fixed test values: six bytes written to 0x1230; MemoryRead reads the same six
 				// bytes back.
 				ushort nAdresse = 0x1230;
-				ushort nPruefsummeSoll = 0x000;
+				ushort nOffset = 0x000;
 
 				byte[] daten = { 0x12, 0x23, 0x34, 0x45, 0x56, 0x67 };
-				m_Protokoll.DownloadData(nAdresse, daten.Length, ref daten, nPruefsummeSoll);
+				m_Protokoll.DownloadData(nAdresse, daten.Length, ref daten, nOffset);
 			}
 			catch (Exception _e)
 			{

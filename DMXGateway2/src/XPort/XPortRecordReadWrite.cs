@@ -91,12 +91,12 @@ namespace DMXGateway2.XPort
 
         // RecordReceived
         //-------------------------
-        private object YXPortRecordReceivedLock = new object();
+        private object RecordReceivedLock = new object();
         /// <summary>Es wurden Daten empfangen</summary>
         public event EventHandler<XPortRecordReceived> RecordReceived
         {
-            add { lock (YXPortRecordReceivedLock) { m_RecordReceived += value; } }
-            remove { lock (YXPortRecordReceivedLock) { m_RecordReceived -= value; } }
+            add { lock (RecordReceivedLock) { m_RecordReceived += value; } }
+            remove { lock (RecordReceivedLock) { m_RecordReceived -= value; } }
         }
         private EventHandler<XPortRecordReceived> m_RecordReceived;
         /// <summary>
@@ -113,12 +113,12 @@ namespace DMXGateway2.XPort
 
         // RecordTransmitted
         //-------------------------
-        private object YXPortRecordTransmittedLock = new object();
+        private object RecordTransmittedLock = new object();
         /// <summary>Daten vom PC wurden gesendet</summary>
         public event EventHandler<XPortRecordTransmitted> RecordTransmitted
         {
-            add { lock (YXPortRecordTransmittedLock) { m_RecordTransmitted += value; } }
-            remove { lock (YXPortRecordTransmittedLock) { m_RecordTransmitted -= value; } }
+            add { lock (RecordTransmittedLock) { m_RecordTransmitted += value; } }
+            remove { lock (RecordTransmittedLock) { m_RecordTransmitted -= value; } }
         }
         private EventHandler<XPortRecordTransmitted> m_RecordTransmitted;
         /// <summary>
@@ -135,13 +135,13 @@ namespace DMXGateway2.XPort
 
         // XPort Restart
         //-------------------------
-        private object YXPortRestartLock = new object();
+        private object RestartLock = new object();
         /// <summary>XPort wurde neu gestartet</summary>
         public event EventHandler<System.EventArgs> Restart
         //-------------------------
         {
-            add { lock (YXPortRestartLock) { m_Restart += value; } }
-            remove { lock (YXPortRestartLock) { m_Restart -= value; } }
+            add { lock (RestartLock) { m_Restart += value; } }
+            remove { lock (RestartLock) { m_Restart -= value; } }
         }
         private EventHandler<System.EventArgs> m_Restart;
         /// <summary>
