@@ -791,19 +791,19 @@ namespace DMXGateway2 {
       if (_dmxGruppe == null) {
         return;
       }
-      // The new channel is marked INT1 only when every existing channel in the group is a Wert
-      // (8-bit INT1) channel; an empty group counts as INT1.
-      bool IsINT1 = true;
+      // A Master channel may be added only when every existing channel in the group is a Wert
+      // (8-bit) channel; an empty group allows it too.
+      bool darfAddMaster = true;
       foreach (DMXKanal _kanal in _dmxGruppe.liKanal) {
         if (_kanal.knxObject.Type != KNXObjectType.Wert) {
-          IsINT1 = false;
+          darfAddMaster = false;
         }//if
       }//foreach
       // neuer DMXKanal:
       // - anhängen
       // - mit Undefined KNX verknüpfen
       // - TreeView-Eintrag erzeugen
-      DMXKanalAdd(m_DMXBasisKanal, IsINT1);
+      DMXKanalAdd(m_DMXBasisKanal, darfAddMaster);
       // Adding a channel can push channel ranges into each other, so overlaps are checked again.
       m_TreeViewDMXManager.CheckForOverlappingDMXKanaele();
 

@@ -107,7 +107,7 @@ namespace DMXGateway2.Compiler
 			var listNrs = new System.Collections.Generic.List<int>();
 			foreach (DMXKanal dmxKanal in dmxGruppe.liKanal)
 			{
-				// Switch objects act as the group master and add no channel of their own; every
+				// Master objects act as the group master and add no channel of their own; every
 				// other channel goes into the master list.
 				if (dmxKanal.knxObject.Type != KNXBasics.KNXObjectType.Master)
 				{

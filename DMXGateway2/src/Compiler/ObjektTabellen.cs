@@ -68,7 +68,7 @@ namespace DMXGateway2.Compiler {
       int iKNXObjectNr = 0;
       foreach (DMXGruppe dmxg in this.m_DMXGruppe) {
         foreach (DMXKanal dmxk in dmxg.liKanal) {
-          // Float objects are skipped completely: they get no object number and no table entry, so
+          // Master objects are skipped completely: they get no object number and no table entry, so
           // the 0xC0 case below is never reached from this loop.
           if (dmxk.knxObject.Type != KNXObjectType.Master) {
             // Object numbers run from 0 across all groups in list order and are assigned even when
@@ -82,8 +82,8 @@ namespace DMXGateway2.Compiler {
               // Die Infos des KNX-Objektes in die DMX-Tabelle packen.
               KNXObject knxo = dmxk.knxObject;
               int TypFlags = 0;
-              // The top two bits hold the type: Bit1 = 0, Bit4 = 1, Bit8 = 2, Float = 3; the lower
-              // six bits hold the flags, as read back by DebugDisassemble.
+              // The top two bits hold the type: Schalter = 0, Dimmer = 1, Wert = 2, Master = 3;
+              // the lower six bits hold the flags, as read back by DebugDisassemble.
               switch (knxo.Type) {
                 case KNXObjectType.Schalter:
                   break;

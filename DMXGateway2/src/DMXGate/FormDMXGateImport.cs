@@ -144,7 +144,7 @@ namespace DMXGateway2.DMXGate
             if (_Data.KNXGrpAddr != 0xFFFF)
             {
                 KNXObjectType type = KNXObjectType.undefined;
-                // Only codes 1 and 2 are mapped; any other code leaves the type Unknown.
+                // Only codes 1 and 2 are mapped; any other code leaves the type undefined.
                 switch (_Data.KNXTyp)
                 {
                     case 1:

@@ -46,7 +46,7 @@ namespace DMXGateway2.KNX
 		private Boolean m_IsEditor = false;
 
         /// <summary>
-        /// Any value other than Unassigned locks the type box. It is read when the form loads, so
+        /// Any value other than undefined locks the type box. It is read when the form loads, so
         /// it has to be set before the dialog is shown.
         /// </summary>
         public KNXObjectType DMXrefKNXType
@@ -354,7 +354,7 @@ namespace DMXGateway2.KNX
             labelTyp.Enabled = true;
 
             // The order of these items must match the SelectedIndex values used below and in the
-            // click handlers: 0 Unassigned, 1 Switch, 2 Dimmer, 3 Value.
+            // click handlers: 0 undefined, 1 Schalter, 2 Dimmer, 3 Wert.
             comboBoxTyp.Items.Clear();
             comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.undefined, m_DMX2Texte.KNXGaTypeUndefined));
             comboBoxTyp.Items.Add(new ALBEZO.KNX.DMXGroupType(KNXObjectType.Schalter,     m_DMX2Texte.KNXGaTypeSchalter));
@@ -375,8 +375,8 @@ namespace DMXGateway2.KNX
                 case KNXObjectType.Wert:
                     comboBoxTyp.SelectedIndex = 3;
                     break;
-                // ManuellRef has no item of its own, so it is shown as Value. The click handlers
-                // never overwrite a ManuellRef type, so this display does not change it.
+                // Master has no item of its own, so it is shown as Wert. The click handlers
+                // never overwrite a Master type, so this display does not change it.
                 case KNXObjectType.Master:
                     comboBoxTyp.SelectedIndex = 3;
                     break;
@@ -422,7 +422,7 @@ namespace DMXGateway2.KNX
         }
         /// <summary>
         /// The type box is locked when the dialog was given a fixed reference type through
-        /// DMXrefKNXType, or when the sub group's type is ManuellRef. With no sub group it returns
+        /// DMXrefKNXType, or when the sub group's type is Master. With no sub group it returns
         /// true, but the box is hidden then anyway.
         /// </summary>
         private Boolean GetEnableComboBoxTyp()
@@ -585,7 +585,7 @@ namespace DMXGateway2.KNX
 
 				m_SubGroup.Value = uiAddr;
 
-				// A ManuellRef type is kept no matter what the type box shows.
+				// A Master type is kept no matter what the type box shows.
 				if (m_SubGroup.Type != KNXObjectType.Master)
                 {
 
@@ -705,7 +705,7 @@ namespace DMXGateway2.KNX
                 }
 
                 // Unlike edit, a new sub group takes its type from the box every time, and
-                // ManuellRef cannot be chosen.
+                // Master cannot be chosen.
                 SubGroup _subGrp = new SubGroup(textBoxName.Text, uiAddr);
 
                 switch (comboBoxTyp.SelectedIndex)

@@ -95,7 +95,7 @@ namespace DMXGateway2.KNX {
         case KNXObjectType.Wert :
           this.labelLengthValue.Text = "8 Bit";   
           break;
-        // Float is shown with the same 8 Bit length as Bit8.
+        // Master is shown with the same 8 Bit length as Wert.
         case KNXObjectType.Master :
           this.labelLengthValue.Text = "8 Bit";   
           break;

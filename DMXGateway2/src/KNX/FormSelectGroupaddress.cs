@@ -66,7 +66,7 @@ namespace DMXGateway2.KNX {
 			Translate();
 			// Das KNX-Objekt
 			KNXObjectType knxObjectType = m_knxObject.Type;
-			// Modell is shown and matched as Colors. FillDataGridView repeats this mapping, and
+			// Master is shown and matched as Wert. FillDataGridView repeats this mapping, and
 			// the two must stay the same.
 			if (knxObjectType == KNXObjectType.Master) {
 				knxObjectType = KNXObjectType.Wert;
@@ -159,7 +159,7 @@ namespace DMXGateway2.KNX {
 					continue;
 				}
 				KNXObjectType subGroupObjectType = subGroup.Type;
-				// A sub group of Unknown type takes the object's type, so it is listed for any
+				// A sub group of undefined type takes the object's type, so it is listed for any
 				// object.
 				if (subGroupObjectType == KNXObjectType.undefined) {
 					subGroupObjectType = knxObjectType;
