@@ -243,7 +243,7 @@ namespace DMXGateway2
 
 		private uint getMaskeHI(int _Exponent)
 		{
-			return (uint) 0xFFFFFFFFu << _Exponent;
+			return 0xFFFFFFFFu << _Exponent;
 		}
 
 		private uint getMaskeLO(int _Exponent)

@@ -37,11 +37,11 @@ namespace DMXGateway2
             {
                 try
                 {
-                    numericUpDownCntTxChannel.Minimum = (decimal)value;
+                    numericUpDownCntTxChannel.Minimum = value;
                 }
                 catch
                 {
-                    numericUpDownCntTxChannel.Minimum = (decimal)1;
+                    numericUpDownCntTxChannel.Minimum = 1;
                 }
             }
         }
@@ -58,10 +58,10 @@ namespace DMXGateway2
             InitializeComponent();
 
             // Max/Min Werte
-            numericUpDownCntTxChannel.Maximum = (decimal)(Festwerte.AnzahlSendekanalMAX);
-            numericUpDownCntTxChannel.Minimum = (decimal)(Festwerte.AnzahlSendekanalMIN);
-            numericUpDownDelay.Maximum        = (decimal)(Festwerte.DelayMAX);
-            numericUpDownDelay.Minimum        = (decimal)(Festwerte.DelayMIN);
+            numericUpDownCntTxChannel.Maximum = Festwerte.AnzahlSendekanalMAX;
+            numericUpDownCntTxChannel.Minimum = Festwerte.AnzahlSendekanalMIN;
+            numericUpDownDelay.Maximum        = Festwerte.DelayMAX;
+            numericUpDownDelay.Minimum        = Festwerte.DelayMIN;
         }
 
         //---------------------------------------
@@ -89,7 +89,7 @@ namespace DMXGateway2
                                          System.Reflection.BindingFlags.Static);
             foreach (System.Reflection.FieldInfo fi in f)
             {
-                m_Sprache.TranslateObject((Form)this, fi.GetValue(this));
+                m_Sprache.TranslateObject(this, fi.GetValue(this));
             }
         }
         //---------------------------------------
@@ -99,7 +99,7 @@ namespace DMXGateway2
             // the control then keeps its previous value rather than failing the load.
             try
             {
-                numericUpDownDelay.Value = (decimal)m_Parameter.Delay;
+                numericUpDownDelay.Value = m_Parameter.Delay;
             }
             catch
             {
@@ -107,7 +107,7 @@ namespace DMXGateway2
          
             try
             {
-                numericUpDownCntTxChannel.Value = (decimal)m_Parameter.AnzahlSendekanal;
+                numericUpDownCntTxChannel.Value = m_Parameter.AnzahlSendekanal;
             }
             catch
             {

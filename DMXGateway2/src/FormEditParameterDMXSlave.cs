@@ -57,7 +57,7 @@ namespace DMXGateway2
                 BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic);
             foreach (FieldInfo field in fields)
             {
-                m_Sprache.TranslateObject((Form)this, field.GetValue(this));
+                m_Sprache.TranslateObject(this, field.GetValue(this));
             }
         }
 

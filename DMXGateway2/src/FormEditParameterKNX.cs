@@ -222,7 +222,7 @@ namespace DMXGateway2
 			System.Reflection.FieldInfo[] mbrInfo = this.GetType().GetFields(System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static);
 			foreach (System.Reflection.FieldInfo fieldInfo in mbrInfo)
 			{
-				this.m_Sprache.TranslateObject((Form)this, fieldInfo.GetValue(this));
+				this.m_Sprache.TranslateObject(this, fieldInfo.GetValue(this));
 			}
 		}
 		private void CopyParameterToForm()

@@ -714,7 +714,7 @@ namespace DMXGateway2
 							throw new Exception("Exit");
 						}
 
-						b = m_Protokoll.GwFlashPageWrite((uint)AddrStart);
+						b = m_Protokoll.GwFlashPageWrite(AddrStart);
 						if (b)
 							break;
 					}

@@ -353,7 +353,7 @@ namespace DMXGateway2 {
         // leaves the remembered value unchanged.
         if (m_DMX2Projekt.Daten.GrpAddr.Add(newGroup)) {
           this.m_Profile.setInt("LastMainGroup", "LastMainValue",
-                                (int) newGroup.Value);
+                                newGroup.Value);
         }//if
 
         GrpAddrChangedEvent();

@@ -751,7 +751,7 @@ namespace DMXGateway2
             bChk -= (byte)_Data.Length;
             bChk -= (byte)(_wAddr >> 8);
             bChk -= (byte)(_wAddr & 0xFF);
-            bChk -= (byte)_bType;
+            bChk -= _bType;
             for (int cb = 0; cb < _Data.Length; cb++)
             {
                 bChk -= _Data[cb];
@@ -779,7 +779,7 @@ namespace DMXGateway2
             // if not 64k Sector aligned, I burn a Extended Linear Record.
             if (dwOffset != (dwAddrStart & 0xFFFF0000))
             {
-                dwOffset = (UInt32)(dwAddrStart & 0xFFFF0000);
+                dwOffset = dwAddrStart & 0xFFFF0000;
                 wAddr = 0;
                 Data = new byte[2];
                 Data[0] = (byte)((dwOffset >> 24) & 0xFF);
@@ -791,7 +791,7 @@ namespace DMXGateway2
             uint idx = dwAddrStart - m_dwAddrStart;
             for (int i = 0; i < dataSize; i++)
             {
-                Data[i] = (byte)(m_Data[idx]);
+                Data[i] = m_Data[idx];
                 idx++;
             }
             // The low 16 bits: start 0x12345 with offset 0x10000 gives 0x2345.

@@ -63,7 +63,7 @@ namespace DMXGateway2
 
 		public KNXTypFlags(byte _Value) {Value = _Value;}
 
-		public KNXTypFlags() : this((byte)0) {}
+		public KNXTypFlags() : this(0) {}
 
 		/// <summary>
 		/// Builds a new KNXObject on each call, copying the flag bits one by one.

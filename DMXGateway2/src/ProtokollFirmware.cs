@@ -250,8 +250,8 @@ namespace DMXGateway2
                     hi = RxBuffer[(i * 2)];
                     lo = RxBuffer[(i * 2) + 1];
 
-                    hibin = (byte)Hex2Bin(hi);
-                    lobin = (byte)Hex2Bin(lo);
+                    hibin = Hex2Bin(hi);
+                    lobin = Hex2Bin(lo);
 
                     bValue = (byte)((hibin << 4) + lobin);
                     RxBinBuffer[i] = bValue;

@@ -77,7 +77,7 @@ namespace DMXGateway2
 				p_DmxGruppe.GruppenName = String.Format("DMX {0} = '{1}'", p_Grn, p_CntGr);
 				// This variant stores a zero-based start: a first channel number of 5 gives
 				// StartKanal 4. A group with no channels makes index [0] throw.
-				p_DmxGruppe.StartKanal = (p_GruppeReko.liDMXKanal[0] as RekoDMXKanal).KanalNr - 1;
+				p_DmxGruppe.StartKanal = p_GruppeReko.liDMXKanal[0].KanalNr - 1;
 				p_DmxGruppe.AnzahlKanal = (p_GruppeReko.liDMXKanal.Count);
 				// Offset into the parameter block, the parameter address minus the block start.
 				// Example: 0x120 with AddrStart 0x100 gives 0x20.
@@ -164,7 +164,7 @@ namespace DMXGateway2
 				p_DmxGruppe.GruppenName = String.Format("DMX {0} = '{1}'", p_Grn , p_CntGr);
 				// Here the start keeps the channel number unchanged, so the offsets below leave
 				// out the extra -1: channel 7 with start 5 gives 2.
-				p_DmxGruppe.StartKanal = (p_GruppeReko.liDMXKanal[0] as RekoDMXKanal).KanalNr;
+				p_DmxGruppe.StartKanal = p_GruppeReko.liDMXKanal[0].KanalNr;
 				p_DmxGruppe.AnzahlKanal = p_GruppeReko.liDMXKanal.Count;
 
 				if (p_GruppeReko.knxMasterObject != null)

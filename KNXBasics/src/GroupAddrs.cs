@@ -1071,7 +1071,6 @@ namespace KNXBasics
             // directly, as in the two-level BuildSubgroupValue. Example: "1","300" gives 0x092C.
             MainShift = (ushort)(MainShift << 11);
             Sub = Convert.ToUInt16(_sSub);
-            Sub = (ushort)Sub;
             newFormat = (ushort) (MainShift + Sub);
 
             // alle Untergruppen prüfen 
@@ -1095,7 +1094,6 @@ namespace KNXBasics
             MiddleShift = Convert.ToUInt16(_sMiddle);
             MiddleShift = (ushort)(MiddleShift << 8);
             Sub = Convert.ToUInt16(_sSub);
-            Sub = (ushort)Sub;
             // Example: "1","2","3" gives 0x0800 + 0x0200 + 3 = 0x0A03, the same value as
             // BuildSubgroupValue(1, 2, 3).
             newFormat = (ushort)(MainShift + MiddleShift + Sub);
@@ -1141,7 +1139,7 @@ namespace KNXBasics
             // direct caller receives the exception.
             MainShift = Convert.ToUInt16(_sMain);
             MainShift = (ushort)(MainShift << 11);
-            newFormat = (ushort)(MainShift);
+            newFormat = MainShift;
 
             // alle Hauptgruppen prüfen 
             foreach (MainGroup main in liMainGroup)

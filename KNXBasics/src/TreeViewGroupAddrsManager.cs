@@ -330,19 +330,19 @@ namespace KNXBasics
 
     private void m_GroupAddrs_AddMaingroupEvent(object sender, AddMaingroupArgs e)
     {
-      MainGroup _mgrp = e.Group as MainGroup;
+      MainGroup _mgrp = e.Group;
       AddMaingroup(_mgrp);
     }
 
     private void m_GroupAddrs_AddMiddlegroupEvent(object sender, AddMiddlegroupArgs e)
     {
-      MiddleGroup _mgrp = e.Group as MiddleGroup;
+      MiddleGroup _mgrp = e.Group;
       AddMiddleGroup(_mgrp);
     }
 
     private void m_GroupAddrs_AddSubgroupEvent(object sender, AddSubgroupArgs e)
     {
-      SubGroup _sgrp = e.Group as SubGroup;
+      SubGroup _sgrp = e.Group;
       AddSubgroup(_sgrp);
     }
 
@@ -354,7 +354,7 @@ namespace KNXBasics
     {
       try
       {
-        MainGroup _mgrp = e.Group as MainGroup;
+        MainGroup _mgrp = e.Group;
         TreeNode _tn = FindGroupInTreeView(_mgrp);
         if (_tn == null)
           return;
@@ -374,7 +374,7 @@ namespace KNXBasics
     {
       try
       {
-        MiddleGroup _mgrp = e.Group as MiddleGroup;
+        MiddleGroup _mgrp = e.Group;
         TreeNode _tn = FindGroupInTreeView(_mgrp);
         if (_tn == null)
           return;
@@ -393,7 +393,7 @@ namespace KNXBasics
     {
       try
       {
-        SubGroup _sgrp = e.Group as SubGroup;
+        SubGroup _sgrp = e.Group;
         TreeNode _tn = FindGroupInTreeView(_sgrp);
         if (_tn == null)
           return;
@@ -701,7 +701,7 @@ namespace KNXBasics
     /// </summary>
     private void m_GroupAddrs_ChangeMainGroupEvent(object sender, ChangeMainGroupArgs e)
     {
-      MainGroup _mgrp = e.Group as MainGroup;
+      MainGroup _mgrp = e.Group;
       TreeNode _tn = FindGroupInTreeView(_mgrp);
       if (_tn == null)
       {
@@ -713,7 +713,7 @@ namespace KNXBasics
 
     private void m_GroupAddrs_ChangeMiddleGroupEvent(object sender, ChangeMiddleGroupArgs e)
     {
-      MiddleGroup _mgrp = e.Group as MiddleGroup;
+      MiddleGroup _mgrp = e.Group;
       TreeNode _tn = FindGroupInTreeView(_mgrp);
       if (_tn == null)
       {
@@ -729,7 +729,7 @@ namespace KNXBasics
     /// </summary>
     private void m_GroupAddrs_ChangeSubGroupEvent(object sender, ChangeSubGroupArgs e)
     {
-      SubGroup _sgrp = e.Group as SubGroup;
+      SubGroup _sgrp = e.Group;
       TreeNode _tn = FindGroupInTreeView(_sgrp);
       if (_tn == null)
       {

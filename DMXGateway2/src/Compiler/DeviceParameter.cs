@@ -88,7 +88,7 @@ namespace DMXGateway2.Compiler
             AddAsByte((byte)m_DMXDeviceParameter.StartByte);    // 1
             AddAsWord((ushort)m_DMXDeviceParameter.AnzahlSendekanal);    // 2,3
             AddAsWord((ushort)m_DMXDeviceParameter.Delay);  // 4,5
-            AddAsWord((ushort)m_DMXDeviceParameter.PhysAddr.Value);    // 6,7
+            AddAsWord(m_DMXDeviceParameter.PhysAddr.Value);    // 6,7
             AddAsWord((ushort)m_DMXDeviceParameter.UpdateCounter);    // 8,9
         }
 

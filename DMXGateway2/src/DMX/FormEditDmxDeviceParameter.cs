@@ -60,7 +60,7 @@ namespace DMXGateway2.DMX
                              System.Reflection.BindingFlags.Static);
             foreach (System.Reflection.FieldInfo someFieldInfo in fieldsCallFrom)
             {
-                m_Sprache.TranslateObject((Form)this, someFieldInfo.GetValue(this));
+                m_Sprache.TranslateObject(this, someFieldInfo.GetValue(this));
             }
         }
         #endregion

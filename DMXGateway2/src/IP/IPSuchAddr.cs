@@ -30,7 +30,7 @@ namespace DMXGateway2.IP
         byte[] NM = IPMask.GetAddressBytes();
         for (int i = 0; i < SA.Length; i++)
         {
-          NM[i] = (byte)(NM[i] ^ (byte)255);
+          NM[i] = (byte)(NM[i] ^ 255);
           SA[i] = (byte)(SA[i] | NM[i]);
         }
         IPAddress TA = new IPAddress(SA);

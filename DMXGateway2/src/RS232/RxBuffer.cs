@@ -166,7 +166,7 @@ namespace DMXGateway2.RS232
                 byte[] RxBuffer = new byte[80];
                 int i;
                 for (i = 0; i < 80; ++i)
-                    RxBuffer[i] = (byte)0;
+                    RxBuffer[i] = 0;
                 // The checksum starts at 0xFF and each data byte is subtracted with byte
                 // wraparound, so a valid frame's bytes, including the checksum byte, add up to
                 // 0xFF mod 256. Example: data 0x12 needs a checksum byte 0xED.
@@ -187,7 +187,7 @@ namespace DMXGateway2.RS232
                     if (iBuffLen >= 80) throw new Exception("CRxBuffer.Auswertung() RxBuffer: overrun!");
                 }
 
-                if (Checksum != (byte)0) throw new Exception("CRxBuffer.Auswertung() Checksum-Error!");
+                if (Checksum != 0) throw new Exception("CRxBuffer.Auswertung() Checksum-Error!");
 
                 // Daten ok -> Datensatzauswertung
                 GatewayDatensatz gwDatensatz = new GatewayDatensatz(ref RxBuffer, iBuffLen);

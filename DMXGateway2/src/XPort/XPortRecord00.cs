@@ -167,7 +167,7 @@ namespace DMXGateway2.XPort
         {
             get
             {
-				int i = (int)Data[offsetTcpKeepalive];
+				int i = Data[offsetTcpKeepalive];
 				if (i < 0x01)
 					return -1;
 				if (i > 0x41)
@@ -199,7 +199,7 @@ namespace DMXGateway2.XPort
 		{
 			get
 			{
-				int i = (int)Data[offsetLineSpeed];
+				int i = Data[offsetLineSpeed];
 				if (i < 0)
 					return defaultLineSpeed;
 				if (i > 12)
@@ -244,7 +244,7 @@ namespace DMXGateway2.XPort
 					if (i < bytes.Length)
 						Data[offsetDHCPName + i] = bytes[i];
 					else
-						Data[offsetDHCPName + i] = (byte)0x00;
+						Data[offsetDHCPName + i] = 0x00;
 				}
 			}
 		}

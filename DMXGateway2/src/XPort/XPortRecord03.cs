@@ -44,7 +44,7 @@ namespace DMXGateway2.XPort
                     if (cTmp < abTmp.Length)
                     {
                         Data[XPort.XPortRecord03.offsetDHCPName + cTmp] =
-                        (byte)abTmp[cTmp];
+                        abTmp[cTmp];
                     }
                     else
                     {

@@ -175,9 +175,9 @@ namespace DMXGateway2.XPort
         /// </summary>
         public UInt16 GetWORD(int _Offset)
         {
-            int iDummy = (int)Data[_Offset + 1];
+            int iDummy = Data[_Offset + 1];
             iDummy <<= 8;
-            iDummy += (int)Data[_Offset];
+            iDummy += Data[_Offset];
             return (UInt16)iDummy;
         }
 

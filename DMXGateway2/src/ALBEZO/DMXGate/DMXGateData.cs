@@ -238,7 +238,7 @@ namespace ALBEZO.DMXGate
 			UInt16 uValue = getWORD(ref _Offset, _ChrBuffer);
 			// Only version word 100 is accepted; it is shown as "Version: 1.00".
 			if (100 != uValue) return false;
-			Double d = ((Double)0.01)*((Double)uValue);
+			Double d = 0.01 * uValue;
 			String str = String.Format("Version: {0:0.00}", d);
 			ggfDMXGateDataInfo(str);
 			return true;
