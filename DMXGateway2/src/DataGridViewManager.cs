@@ -506,7 +506,7 @@ namespace DMXGateway2
       UInt16 MainValue = 0;
       foreach (KB.MiddleGroup MiddleGroup in m_DMX2Projekt.Daten.GrpAddr.liMiddleGroup)
       {
-        MainValue = (UInt16)(MiddleGroup.Value & 0x7800);
+        MainValue = (UInt16)(MiddleGroup.Value & KB.MainGroup.MASKE);
         if (MainValue == m_MainGroup.Value)
         {
           m_liObjects.Add(MiddleGroup);
@@ -542,7 +542,7 @@ namespace DMXGateway2
       foreach (KB.SubGroup SubGroup in m_DMX2Projekt.Daten.GrpAddr.liSubGroup)
       {
         // 0x7800 keeps the main group bits. For example, 0x0A05 & 0x7800 = 0x0800.
-        MainValue = (UInt16)(SubGroup.Value & 0x7800);
+        MainValue = (UInt16)(SubGroup.Value & KB.MainGroup.MASKE);
         if (MainValue == m_MainGroup.Value)
         {
           m_liObjects.Add(SubGroup);
@@ -588,7 +588,7 @@ namespace DMXGateway2
       {
         // 0x7F00 keeps bits 8 to 14, which cover both main and middle level. For example, 0x0A05 &
         // 0x7F00 = 0x0A00, and this is compared with the middle group's Value.
-        SubValue = (UInt16)(SubGroup.Value & 0x7F00);
+        SubValue = (UInt16)(SubGroup.Value & KB.MiddleGroup.MASKE);
         if (SubValue == m_MiddleGroup.Value)
         {
           m_liObjects.Add(SubGroup);

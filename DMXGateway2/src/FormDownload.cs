@@ -650,7 +650,7 @@ namespace DMXGateway2
                     case DownloadPhase.WaitForVersion:
                         // 129 is the only function code accepted in this phase. Anything else ends
                         // in Error through the catch block.
-                        if (_gwd.Funktion != 129)
+                        if (_gwd.Funktion != RS232Protokoll.VERSION_GET_RESPONSE)
                             throw new Exception("_gwd.Funktion != RS232Protokoll.VERSION_GET_RESPONSE");
                         // Versionsinformationen des Konsolgeräts extrahieren
                         m_DataVersion = new DataVersion(_gwd);
@@ -658,7 +658,7 @@ namespace DMXGateway2
                         m_DownloadPhase = DownloadPhase.VersionGetReceived;
                         break;
                     case DownloadPhase.WaitForConfig:
-                        if (_gwd.Funktion != 137)
+                        if (_gwd.Funktion != RS232Protokoll.CONFIG_GET_RESPONSE)
                             throw new Exception("_gwd.Funktion != RS232Protokoll.CONFIG_GET_RESPONSE");
                         // Konfigurationsinformationen des Konsolgeräts extrahieren
                         m_DataConfig = new DataConfig(_gwd);
@@ -666,7 +666,7 @@ namespace DMXGateway2
                         m_DownloadPhase = DownloadPhase.ConfigGetReceived;
                         break;
                     case DownloadPhase.WaitForDownloadStop:
-                        if (_gwd.Funktion != 135)
+                        if (_gwd.Funktion != RS232Protokoll.DOWNLOAD_STOP_RESPONSE)
                             throw new Exception("_gwd.Funktion != RS232Protokoll.DOWNLOAD_STOP_RESPONSE");
                         m_DownloadPhase = DownloadPhase.DownloadStopReceived;
                         break;

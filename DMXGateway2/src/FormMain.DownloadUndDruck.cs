@@ -279,13 +279,13 @@ namespace DMXGateway2
 
 		private void PrintNewLine()
 		{
-			DruckInfo _DruckInfo = new DruckInfo(0, string.Empty, m_PrintFontNormal, true);
+			DruckInfo _DruckInfo = new DruckInfo(xOffsetDruck0, string.Empty, m_PrintFontNormal, true);
 			m_Druckzeilen.Add(_DruckInfo);
 		}
 
 		private void PrintH2(string _sHeader)
 		{
-			DruckInfo _DruckInfo = new DruckInfo(0, _sHeader, m_PrintFontHeaderH2, true);
+			DruckInfo _DruckInfo = new DruckInfo(xOffsetDruck0, _sHeader, m_PrintFontHeaderH2, true);
 			m_Druckzeilen.Add(_DruckInfo);
 		}
 
@@ -327,7 +327,7 @@ namespace DMXGateway2
 
 		private void PrintL4S2NL(string _sLine)
 		{
-			DruckInfo _DruckInfo = new DruckInfo(180, _sLine, m_PrintFontNormal, true);
+			DruckInfo _DruckInfo = new DruckInfo(xOffsetDruck4S2, _sLine, m_PrintFontNormal, true);
 			m_Druckzeilen.Add(_DruckInfo);
 		}
 
@@ -345,7 +345,7 @@ namespace DMXGateway2
 
 		private void PrintL5S2NL(string _sLine)
 		{
-			DruckInfo _DruckInfo = new DruckInfo(180, _sLine, m_PrintFontNormal, true);
+			DruckInfo _DruckInfo = new DruckInfo(xOffsetDruck5S2, _sLine, m_PrintFontNormal, true);
 			m_Druckzeilen.Add(_DruckInfo);
 		}
 

@@ -563,8 +563,7 @@ namespace DMXGateway2
         }
         private KNXBasics.KNXObjectType GetDMXrefKNXType(ushort _gaValue)
         {
-            // Achtung: 0xFFFF == -1
-            KNXBasics.KNXObjectType ot = unchecked((KNXBasics.KNXObjectType)(-1));
+            KNXBasics.KNXObjectType ot = KNXBasics.KNXObjectType.undefined;
             // All groups and channels are scanned without stopping early, so when several channels
             // reference the same address the type of the last match wins.
             foreach (DMXGruppe dmxGruppe in m_DMX2Projekt.Daten.DMXGruppen)

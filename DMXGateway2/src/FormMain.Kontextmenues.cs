@@ -252,7 +252,7 @@ namespace DMXGateway2 {
     private void FormGA_AddMiddleGroup (object sender, AddKNXMiddleGroup e) {
       // The mask 30720 (0x7800) keeps only the bits above the low 11, so every middle group under
       // the same main group shares one profile section; e.g. value 0x0900 gives section "2048".
-      string section = (e.MiddleGrp.Value & 30720).ToString();
+      string section = (e.MiddleGrp.Value & MainGroup.MASKE).ToString();
       this.m_Profile.setInt("LastMiddleGroup", section, e.MiddleGrp.Value);
       m_DMX2Projekt.Daten.GrpAddr.Add(e.MiddleGrp);
       GrpAddrChangedEvent();
@@ -262,7 +262,7 @@ namespace DMXGateway2 {
     private void FormGA_AddSubGroup (object sender, AddKNXSubGroup e) {
       // Sub groups are keyed the way the add menus read them: by middle group (0x7F00) in
       // 3-level mode, by main group (0x7800) in 2-level mode.
-      string section = (e.SubGrp.Value & (m_DMX2Projekt.Daten.GrpAddr.Is2Stufig ? 0x7800 : 0x7F00)).ToString();
+      string section = (e.SubGrp.Value & (m_DMX2Projekt.Daten.GrpAddr.Is2Stufig ? MainGroup.MASKE : MiddleGroup.MASKE)).ToString();
       this.m_Profile.setInt("LastSubGroup", section, e.SubGrp.Value);
       m_DMX2Projekt.Daten.GrpAddr.Add(e.SubGrp);
       GrpAddrChangedEvent();
@@ -399,7 +399,7 @@ namespace DMXGateway2 {
       if (_dialogResult == DialogResult.OK) {
         // The section is recomputed from the value the user confirmed, not from the parent used
         // for reading, so the next add under the same main group picks up this value.
-        section = (newMiddleGrp.Value & 0x7800).ToString();
+        section = (newMiddleGrp.Value & MainGroup.MASKE).ToString();
         this.m_Profile.setInt("LastMiddleGroup", section, newMiddleGrp.Value);
         //  'newMiddleGrp' eintragen
         m_DMX2Projekt.Daten.GrpAddr.Add(newMiddleGrp);
@@ -463,7 +463,7 @@ namespace DMXGateway2 {
       if (_dialogResult == DialogResult.OK) {
         // 0x7F00 keeps main and middle bits and drops the low 8, so the remembered sub value is
         // stored per middle group; e.g. 0x0A05 is stored under section "2560".
-        section = (newSubGrp.Value & 0x7F00).ToString();
+        section = (newSubGrp.Value & MiddleGroup.MASKE).ToString();
         this.m_Profile.setInt("LastSubGroup", section, newSubGrp.Value);
         //  'newSubGrp' eintragen
         m_DMX2Projekt.Daten.GrpAddr.Add(newSubGrp);
@@ -552,7 +552,7 @@ namespace DMXGateway2 {
       if (_dialogResult == DialogResult.OK) {
         // In 2-level mode the sub group hangs directly under a main group, so the mask 0x7800
         // groups by main group only; e.g. 0x0812 is stored under "2048".
-        section = (newSubGrp.Value & 0x7800).ToString();
+        section = (newSubGrp.Value & MainGroup.MASKE).ToString();
         this.m_Profile.setInt("LastSubGroup", section, newSubGrp.Value);
         //  'newSubGrp' eintragen
         m_DMX2Projekt.Daten.GrpAddr.Add(newSubGrp);

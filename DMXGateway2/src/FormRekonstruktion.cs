@@ -1028,7 +1028,7 @@ namespace DMXGateway2
             do
             {
                 ushort cnt = m_KanalGruppenListe.GetWord(ref idx);
-                if (cnt == 0xFFFF)// Ende kennung → Datenübertragung beendet
+                if (cnt == KanalGruppenListe.TABELLEN_ENDE_KENNUNG)// Ende kennung → Datenübertragung beendet
                 {
                     return false;
                 }
@@ -1058,7 +1058,7 @@ namespace DMXGateway2
             while (true)
             {
                 ushort cnt = m_KanalGruppenListe.GetWord(ref idx);
-                if (cnt == 0xFFFF)
+                if (cnt == KanalGruppenListe.TABELLEN_ENDE_KENNUNG)
                 {// Ende kennung → Datenübertragung beendet
                     return anzahlBloecke;
                 }
@@ -1245,7 +1245,7 @@ namespace DMXGateway2
                         m_UploadPhase = UploadPhase.Ende;
                         // 10 is the value of ProgressMaximum, so the bar shows full whichever
                         // branch skipped stages.
-                        progressBar.Value = 10;
+                        progressBar.Value = (int)UploadPhase.ProgressMaximum;
                         m_AppLog.putInfo(Log.enumLevel.Debug, m_UploadPhase.ToString());
 
                         break;
@@ -1259,7 +1259,7 @@ namespace DMXGateway2
 
                         textBoxInfo.Text = textFertig;
                         m_UploadPhase = UploadPhase.Ende;
-                        progressBar.Value = 10;
+                        progressBar.Value = (int)UploadPhase.ProgressMaximum;
                         m_AppLog.putInfo(Log.enumLevel.Debug, m_UploadPhase.ToString());
 
                         break;
@@ -1470,7 +1470,7 @@ namespace DMXGateway2
                 // objects point to this start address of the list entry.
                 addrGruppe = m_KanalGruppenListe.AddrStart + idx;
                 cnt = m_KanalGruppenListe.GetWord(ref idx);
-                if (cnt == 0xffff)
+                if (cnt == KanalGruppenListe.TABELLEN_ENDE_KENNUNG)
                 {
                     break;
                 }

@@ -852,7 +852,7 @@ namespace DMXGateway2
             }
             // Fixed end-of-file record: length 0, address 0, type 1, checksum FF.
             sRet += ":00000001FF";
-            sRet += "\r\n";
+            sRet += CRLF;
 
             return sRet;
         }

@@ -76,7 +76,7 @@ namespace DMXGateway2
                 HexString += String.Format("{0:X2}", TxBinBuffer[i]);
 
             string StringTx = "";
-            StringTx += '\x02';
+            StringTx += Hex.STX;
             StringTx += HexString;
             StringTx += String.Format("{0:X2}", GetTxChecksumme());
             StringTx += '\r';

@@ -963,7 +963,7 @@ namespace KNXBasics
                         // Only middle groups whose main bits match an existing main group are
                         // written. A middle group without a main group in liMainGroup never
                         // appears in the file.
-                        ushort uMainValue = (ushort)(middle.Value & 0x7800);
+                        ushort uMainValue = (ushort)(middle.Value & MainGroup.MASKE);
 
                         // zur korrekten Hauptgruppe gehört die Mittelgruppe ?
                         if (uMainValue == main.Value)
@@ -980,7 +980,7 @@ namespace KNXBasics
                             {
                                 // A sub group belongs to a middle group when its main and middle
                                 // bits (0x7F00) equal the middle value, which has a zero sub part.
-                                ushort uMiddleValue = (ushort)(sub.Value & 0x7F00);
+                                ushort uMiddleValue = (ushort)(sub.Value & MiddleGroup.MASKE);
 
                                 // zur korrekten Mittelgruppe gehört die Untergruppe ?
                                 if (uMiddleValue == middle.Value)
@@ -1197,12 +1197,12 @@ namespace KNXBasics
         public void Change(ushort _Maske, int _Shift, ushort _ValueOld, ushort _ValueNew)
         {
             // ggf MittelGroup ändern
-            if (11 == _Shift)
+            if (MainGroup.SHIFT == _Shift)
             {
                 // Mittelgruppe ändern
                 foreach (MiddleGroup middle in liMiddleGroup)
                 {
-                    ushort _uNew = (ushort)(middle.Value & 0x7800);
+                    ushort _uNew = (ushort)(middle.Value & MainGroup.MASKE);
                     if (_uNew == _ValueOld)
                     {
                         // 0x87FF keeps everything except the four main bits, so the middle part
@@ -1271,7 +1271,7 @@ namespace KNXBasics
                 // alle Mittelgruppen prüfen welche zu der Hauptgruppe gehören
                 foreach (MiddleGroup middle in liMiddleGroup)
                 {
-                    _uMainold = (ushort)(middle.Value & 0x7800);
+                    _uMainold = (ushort)(middle.Value & MainGroup.MASKE);
                     // passt der Teil der Hauptgruppe ?
                     if (_uMainold == old.Value)
                     {
@@ -1326,7 +1326,7 @@ namespace KNXBasics
                 // alle Untergruppen prüfen welche zu der Mittelgruppe gehören
                 foreach (SubGroup sub in liSubGroup)
                 {
-                    _uMiddleold = (ushort)(sub.Value & 0x7F00);
+                    _uMiddleold = (ushort)(sub.Value & MiddleGroup.MASKE);
                     // passt der Teil der Mittelgruppe ?
                     if (_uMiddleold == old.Value)
                     {
@@ -1341,8 +1341,8 @@ namespace KNXBasics
                     }
                 }
                 // Hauptgruppe anders ? Hauptgruppe neu anlegen
-                ushort alt = (ushort)((old.Value & 0x7800) >> 11);
-                ushort neu = (ushort)((_Neu.Value & 0x7800) >> 11);
+                ushort alt = (ushort)((old.Value & MainGroup.MASKE) >> MainGroup.SHIFT);
+                ushort neu = (ushort)((_Neu.Value & MainGroup.MASKE) >> MainGroup.SHIFT);
                 if (neu != alt)
                 {
                     AddMaingroup(DefaultGroupName, neu);
@@ -1460,7 +1460,7 @@ namespace KNXBasics
             foreach (MiddleGroup middle in liMiddleGroup)
             {
                 ushort value;
-                value = (ushort)(middle.Value & 0x7800);
+                value = (ushort)(middle.Value & MainGroup.MASKE);
                 // Mittelgruppe zur Hauptgruppe gehörig ?
                 if (value == _Group.Value)
                 {
@@ -1495,7 +1495,7 @@ namespace KNXBasics
             foreach (SubGroup sub in liSubGroup)
             {
                 ushort value;
-                value = (ushort)(sub.Value & 0x7F00);
+                value = (ushort)(sub.Value & MiddleGroup.MASKE);
                 // Untergruppen zur Mittelgruppe gehörig, dann in die Liste setzen
                 if (value == _Group.Value)
                 {

@@ -592,7 +592,7 @@ namespace KNXBasics
       // Bits 11 to 14 of a group value form the main group, so masking with 0x7800 yields the
       // value of the parent main group. For example, 0x0A05 & 0x7800 = 0x0800. The parent is
       // matched by comparing this result with each main node's Value.
-      ushort parentvalue = (ushort)(_Group.Value & 0x7800);
+      ushort parentvalue = (ushort)(_Group.Value & MainGroup.MASKE);
       Trace.WriteLine(string.Format("- Parent Hauptgruppe: {0:X4} = {1}", parentvalue, MainGroup.AddrToString(m_GroupAddrs.Is2Stufig, parentvalue)));
       TreeNode _tnRoot = m_TreeView.Nodes[0];
       // Every main node whose Value matches gets a child node. If no main node matches, the middle
@@ -619,10 +619,10 @@ namespace KNXBasics
     {
       
       // 0x7800 keeps only the main-group bits (11 to 14). For example, 0x0A05 gives 0x0800.
-      ushort parentvalue = (ushort)(sug.Value & 0x7800);
+      ushort parentvalue = (ushort)(sug.Value & MainGroup.MASKE);
       // 0x7F00 keeps the main and middle bits (8 to 14), which is the value the parent middle
       // group holds. For example, 0x0A05 & 0x7F00 = 0x0A00.
-      ushort parentmiddlevalue = (ushort)(sug.Value & 0x7f00);
+      ushort parentmiddlevalue = (ushort)(sug.Value & MiddleGroup.MASKE);
 
       Trace.WriteLine(string.Format("Untergruppe: {0} zugefügt", sug.ToString()));
 

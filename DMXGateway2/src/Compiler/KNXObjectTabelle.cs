@@ -32,9 +32,9 @@ namespace DMXGateway2.Compiler
 
     public KNXObjectType getObjectType(int _knxObjNr)
     {
-      // Numbers outside 0 up to MAX_KNX_OBJEKTE-1 give -1 cast to the enum instead of throwing.
-      if (_knxObjNr >= Festwerte.MAX_KNX_OBJEKTE) return (KNXObjectType)(-1);
-      if (_knxObjNr < 0) return (KNXObjectType)(-1);
+      // Numbers outside 0 up to MAX_KNX_OBJEKTE-1 give undefined instead of throwing.
+      if (_knxObjNr >= Festwerte.MAX_KNX_OBJEKTE) return KNXObjectType.undefined;
+      if (_knxObjNr < 0) return KNXObjectType.undefined;
       // Skips the 2-byte count; object 3 starts at offset 2+3*4 = 14.
       int offset = 2 + (_knxObjNr * 4);
       byte b = GetByte(ref offset);
@@ -51,7 +51,7 @@ namespace DMXGateway2.Compiler
         case 3:
           return KNXObjectType.Master;
         default:
-          return (KNXObjectType)(-1);
+          return KNXObjectType.undefined;
       }
     }
 

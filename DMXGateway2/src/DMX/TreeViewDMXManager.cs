@@ -1285,7 +1285,7 @@ namespace DMXGateway2.DMX
                 {
                     foreach (KNXGrpAddrRef knxGrpAddr in kanal.knxAddrs)
                     {
-                        ushort value = (ushort)(knxGrpAddr.Value & 0x7F00);
+                        ushort value = (ushort)(knxGrpAddr.Value & MiddleGroup.MASKE);
                         if (value == _middleGroup.Value)
                         {
                             return true;
@@ -1308,7 +1308,7 @@ namespace DMXGateway2.DMX
                 {
                     foreach (KNXGrpAddrRef knxGrpAddr in kanal.knxAddrs)
                     {
-                        ushort value = (ushort)(knxGrpAddr.Value & 0x7800);
+                        ushort value = (ushort)(knxGrpAddr.Value & MainGroup.MASKE);
                         if (value == _mainGroup.Value)
                         {
                             return true;

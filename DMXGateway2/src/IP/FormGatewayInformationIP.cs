@@ -149,25 +149,25 @@ namespace DMXGateway2.IP
             // own text form.
             switch (_gwd.Funktion)
             {
-                case 0x89:
+                case GwFunktion.ConfigResponse:
                     {
                         DataConfig gwc = new DataConfig(_gwd);
                         info = gwc.ToString();
                         break;
                     }
-                case 0x81:
+                case GwFunktion.VersionResponse:
                     {
                         DataVersion gwv = new DataVersion(_gwd);
                         info = gwv.ToString();
                         break;
                     }
-                case 0x83:
+                case GwFunktion.ReadResponse:
                     {
                         MemoryRead gwm = new MemoryRead(_gwd);
                         info = gwm.ToString();
                         break;
                     }
-                case 0x87:
+                case GwFunktion.DownloadEndResponse:
                     {
                         DownloadStop gwds = new DownloadStop(_gwd);
                         info = gwds.ToString();

@@ -163,9 +163,9 @@ namespace DMXGateway2.RS232
                     throw new Exception("CRxBuffer.Auswertung() Rx-String: length not even!");
 
                 int iBuffLen = 0;
-                byte[] RxBuffer = new byte[80];
+                byte[] RxBuffer = new byte[RS232Protokoll.RX_BUFFER_SIZE];
                 int i;
-                for (i = 0; i < 80; ++i)
+                for (i = 0; i < RS232Protokoll.RX_BUFFER_SIZE; ++i)
                     RxBuffer[i] = 0;
                 // The checksum starts at 0xFF and each data byte is subtracted with byte
                 // wraparound, so a valid frame's bytes, including the checksum byte, add up to
@@ -184,7 +184,7 @@ namespace DMXGateway2.RS232
                     ++iBuffLen;
                     // Rejects frames of 80 or more bytes; the final byte passes through the loop
                     // but is never the 80th.
-                    if (iBuffLen >= 80) throw new Exception("CRxBuffer.Auswertung() RxBuffer: overrun!");
+                    if (iBuffLen >= RS232Protokoll.RX_BUFFER_SIZE) throw new Exception("CRxBuffer.Auswertung() RxBuffer: overrun!");
                 }
 
                 if (Checksum != 0) throw new Exception("CRxBuffer.Auswertung() Checksum-Error!");

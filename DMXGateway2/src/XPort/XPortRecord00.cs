@@ -276,7 +276,7 @@ namespace DMXGateway2.XPort
 			// setters below index into it.
 			this.Data = new byte[cbData];
             this.TcpKeepalive = defaultTcpKeepalive;
-            this.LineSpeed = 0x09;
+            this.LineSpeed = defaultLineSpeed;
 			this.DHCPName = DHCPNameFromMAC(_mac);
 		}
 

@@ -118,7 +118,7 @@ namespace ALBEZO.DMXGate
 				if (m_Terminate) throw new Exception("Terminate");
 				// 96 characters are read here: the name area takes characters 0..79, then eight
 				// 2-character values follow at 80..95.
-				cBuffer = new Char[96];
+				cBuffer = new Char[DMXGateDefines.sizeof_PROJ_DATA];
 				j = fs.Read(cBuffer, 0, cBuffer.Length);
 				if (j != cBuffer.Length) { ggfDMXGateDataError(DMXGateDataError.ErrorCode.unerwartetesDateiEnde, "Read: PROJ_DATA"); return; }
 				ggfDMXGateDataProgress(fs.BaseStream.Length, fs.BaseStream.Position);
@@ -134,7 +134,7 @@ namespace ALBEZO.DMXGate
 					if (m_Terminate) throw new Exception("Terminate");
 
 					// Each record starts with a 2-character command word, stored low byte first.
-					cBuffer = new Char[2];
+					cBuffer = new Char[DMXGateDefines.sizeof_DATA_BLOCK];
 					j = fs.Read(cBuffer, 0, cBuffer.Length);
 					if (j != cBuffer.Length) { ggfDMXGateDataError(DMXGateDataError.ErrorCode.unerwartetesDateiEnde, "Read: DATA_BLOCK"); return; }
 					ggfDMXGateDataProgress(fs.BaseStream.Length, fs.BaseStream.Position);
@@ -146,7 +146,7 @@ namespace ALBEZO.DMXGate
 					// no payload, so the next two characters are taken as another command.
 					switch (wValue)
 					{
-						case 1: 
+						case DMXGateDefines.DATA_GRUPPE: 
 							//
 							#region ~~~Lesen DMXGateData_GruppeTyp:
 							
@@ -154,7 +154,7 @@ namespace ALBEZO.DMXGate
 
 							// A group record is 48 characters. The fields shown use characters
 							// 0..42: five words (0..9), then a 33-character name area (10..42).
-							cBuffer = new Char[48];
+							cBuffer = new Char[DMXGateDefines.sizeof_GRUPPE];
 							j = fs.Read(cBuffer, 0, cBuffer.Length);
 							if (j != cBuffer.Length){ ggfDMXGateDataError(DMXGateDataError.ErrorCode.unerwartetesDateiEnde, "Read: DATA_GRUPPE"); return; }
 							ggfDMXGateDataProgress(fs.BaseStream.Length, fs.BaseStream.Position);
@@ -163,7 +163,7 @@ namespace ALBEZO.DMXGate
 							#endregion
 							//
 							break;
-						case 0xFFFF: 
+						case DMXGateDefines.DATA_ENDE: 
 							//
 							#region ~~~DATA_ENDE:
 							IsProgramm = false;
@@ -228,7 +228,7 @@ namespace ALBEZO.DMXGate
 			//
 			int  offsetName = offset;
 			Gruppe.Name = getString(ref offsetName, _ChrBuffer);
-			offset += 33;
+			offset += DMXGateDefines.MAX_LENGRPNAME;
 			//
 			ggfDMXGateDataGroupData(Gruppe);
 			return true;
@@ -237,7 +237,7 @@ namespace ALBEZO.DMXGate
 		{
 			UInt16 uValue = getWORD(ref _Offset, _ChrBuffer);
 			// Only version word 100 is accepted; it is shown as "Version: 1.00".
-			if (100 != uValue) return false;
+			if (DMXGateDefines.wVERSION != uValue) return false;
 			Double d = 0.01 * uValue;
 			String str = String.Format("Version: {0:0.00}", d);
 			ggfDMXGateDataInfo(str);
@@ -273,7 +273,7 @@ namespace ALBEZO.DMXGate
 		{
 			// The legacy int, BOOL, HGLOBAL and ADR types are all fixed at 2 characters here, so
 			// each one reads as a single word.
-			int iSize = 2;
+			int iSize = DMXGateDefines.sizeof_int;
 			switch (iSize)
 			{
 				case 2: return getWORD(ref _Offset, _ChrBuffer);
@@ -283,7 +283,7 @@ namespace ALBEZO.DMXGate
 		}
 		private bool getBOOL(ref int _Offset, Char[] _ChrBuffer)
 		{
-			int iSize = 2;
+			int iSize = DMXGateDefines.sizeof_BOOL;
 			switch (iSize)
 			{
 				case 1: return (getBYTE(ref _Offset, _ChrBuffer) != 0);
@@ -332,7 +332,7 @@ namespace ALBEZO.DMXGate
 		}
 		private int getHGLOBAL(ref int _Offset, Char[] _ChrBuffer)
 		{
-			int iSize = 2;
+			int iSize = DMXGateDefines.sizeof_HGLOBAL;
 			switch (iSize)
 			{
 				case 2 : return getWORD(ref _Offset, _ChrBuffer);
@@ -341,7 +341,7 @@ namespace ALBEZO.DMXGate
 		}
 		private int getADR(ref int _Offset, Char[] _ChrBuffer)
 		{
-			int iSize = 2;
+			int iSize = DMXGateDefines.sizeof_ADR;
 			switch (iSize)
 			{
 				case 2: return getWORD(ref _Offset, _ChrBuffer);
