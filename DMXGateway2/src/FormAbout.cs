@@ -25,8 +25,7 @@ namespace DMXGateway2
             Translate();
 
             this.labelName.Text = Application.ProductName;
-            string sDummy = Application.ProductVersion;
-            string[] sVersion = sDummy.Split('.');
+            string[] sVersion = Application.ProductVersion.Split('.');
             this.labelVersion.Text =
                 sVersion[0] + "." + sVersion[1] +
                 " (Build " + sVersion[3] + ")";

@@ -122,10 +122,9 @@ namespace DMXGateway2
 			{
 				string sPath = string.Empty;
 				System.Windows.Forms.ToolStripMenuItem tsmi = sender as System.Windows.Forms.ToolStripMenuItem;
-				string str1 = tsmi.Text;
 				// For "2. Project: Foo" the first part "2" gives index 1; a non-numeric prefix
 				// throws and is swallowed by the catch.
-				string[] liSplit = str1.Split('.');
+				string[] liSplit = tsmi.Text.Split('.');
 				if (liSplit.Length < 1) return;
 				int i = System.Convert.ToInt32(liSplit[0]);
 				i--;

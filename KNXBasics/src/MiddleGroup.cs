@@ -70,8 +70,7 @@ namespace KNXBasics {
 
 		public override string ToString()
 		{
-			string Str = string.Format("({0}) '{1}'", AddrToString(), Name);
-			return Str;
+			return string.Format("({0}) '{1}'", AddrToString(), Name);
 		}
 	}
 }

@@ -94,8 +94,7 @@ namespace DMXGateway2.Compiler
 
         public string DebugDisassemble()
         {
-            string strRet = string.Empty;
-            return strRet;
+            return string.Empty;
         }
 
     }

@@ -15,8 +15,7 @@ namespace DMXGateway2.Compiler {
       }
 
       public string DebugDisassemble() {
-         string s = string.Empty;
-         return s;
+         return string.Empty;
       }
    }
 }

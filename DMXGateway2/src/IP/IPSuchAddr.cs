@@ -33,8 +33,7 @@ namespace DMXGateway2.IP
           NM[i] = (byte)(NM[i] ^ 255);
           SA[i] = (byte)(SA[i] | NM[i]);
         }
-        IPAddress TA = new IPAddress(SA);
-        return TA;
+        return new IPAddress(SA);
       }
     }
     public IPSuchAddr(UnicastIPAddressInformation _uiai)

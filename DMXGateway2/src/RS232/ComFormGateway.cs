@@ -609,14 +609,12 @@ namespace DMXGateway2.RS232
 
 		private void checkBoxRTS_CheckedChanged(object sender, EventArgs e)
 		{
-			bool bState = checkBoxRTS.Checked;
-			SetRTS(bState);
+			SetRTS(checkBoxRTS.Checked);
 		}
 
 		private void checkBoxDTR_CheckedChanged(object sender, EventArgs e)
 		{
-			bool bState = checkBoxDTR.Checked;
-			SetDTR(bState);
+			SetDTR(checkBoxDTR.Checked);
 		}		
 	}
 

@@ -265,8 +265,7 @@ namespace DMXGateway2.XPort
 		/// </summary>
 		public static string DHCPNameFromMAC(DMXGateway2.IP.MAC _mac)
 		{
-			string sDummy = string.Format("{0:X2}{1:X2}{2:X2}", _mac.Data[3], _mac.Data[4], _mac.Data[5]);
-			return sDummy;
+			return string.Format("{0:X2}{1:X2}{2:X2}", _mac.Data[3], _mac.Data[4], _mac.Data[5]);
 		}
 
 		public void SetDefault(DMXGateway2.IP.MAC _mac)

@@ -85,8 +85,7 @@ namespace DMXGateway2.XPort
 
                 for (int i = 0; i < _Size; i++)
                     bytes[i] = Data[_Offset + i];
-                string sDummy = System.Text.Encoding.ASCII.GetString(bytes);
-                return sDummy;
+                return System.Text.Encoding.ASCII.GetString(bytes);
             }
             catch
             {
@@ -158,9 +157,7 @@ namespace DMXGateway2.XPort
                     Data[_Offset + i] = 0;
                 for (int i = 0; i < cbData; i++)
                 {
-                    string sDummy = _Value.Substring(i + i, 2);
-                    byte bDummy = Convert.ToByte(sDummy, 16);
-                    Data[_Offset + i] = bDummy;
+                    Data[_Offset + i] = Convert.ToByte(_Value.Substring(i + i, 2), 16);
                 }
                 return true;
             }

@@ -296,8 +296,7 @@ namespace ALBEZO.DMXGate
 		{
 			// Casting char to Byte keeps only the low 8 bits. Under ISO-8859-1 this is the
 			// original file byte.
-			Byte b = (Byte)_ChrBuffer[_Offset++];
-			return b;
+			return (Byte)_ChrBuffer[_Offset++];
 		}
 		//
 		private UInt16 getWORD(ref int _Offset, Char[] _ChrBuffer)
