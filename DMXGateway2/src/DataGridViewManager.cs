@@ -108,6 +108,7 @@ namespace DMXGateway2
       m_DMXGruppe    = null;
       m_DMXKanal     = null;
       m_KNXObject    = null;
+      m_liObjects.Clear();
 
       m_Anzeige      = Anzeige.Keine;
     }
@@ -673,7 +674,6 @@ namespace DMXGateway2
       buildDMXGruppenDataGridView();
       m_LabelHeader.Text = m_DMX2Texte.DMXGruppen;
 
-      m_liObjects.Clear();
       FillDataTableWithDMXGruppen();
     }
 
@@ -715,7 +715,6 @@ namespace DMXGateway2
       buildDMXKanalDataGridView();
       m_LabelHeader.Text = String.Format("{0}: {1}", m_DMX2Texte.DMXGruppe, m_DMXGruppe.ToString());
 
-      m_liObjects.Clear();
       FillDataTableWithDMXKanaelen();
     }
 
@@ -768,7 +767,6 @@ namespace DMXGateway2
       buildDMXKanalDataGridView();
       m_LabelHeader.Text = String.Format("{0}: {1}", m_DMX2Texte.DMXKanal, m_DMXKanal.ToString());
 
-      m_liObjects.Clear();
       FillDataTableWithDMXKanal();
     }
 
@@ -819,7 +817,6 @@ namespace DMXGateway2
       buildKNXObjectDataGridView();
       m_LabelHeader.Text = String.Format("{0}: {1}", m_DMX2Texte.KNXObject, "");
 
-      m_liObjects.Clear();
       FillDataTableWithKNXObject();
     }
 
