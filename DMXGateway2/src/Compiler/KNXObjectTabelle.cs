@@ -91,8 +91,8 @@ namespace DMXGateway2.Compiler
         if (knxObj.Flags.ReadOnInit) b |= 0x01;
         // When the area is full the table cannot hold the number of objects given by the count, so
         // this throws.
-        if (!AddAsByte(b)) throw new Exception("KNXObjectTabelle.Phase2(): Speicherflaeche voll");
-        if (!AddAs3Byte(m_KNXObjectToDMXAddress[i].dmxAddress)) throw new Exception("KNXObjectTabelle.Phase2(): Speicherflaeche voll");
+        if (!AddAsByte(b) || !AddAs3Byte(m_KNXObjectToDMXAddress[i].dmxAddress))
+          throw new Exception("KNXObjectTabelle.Phase2(): Speicherflaeche voll");
       }
     }
 
