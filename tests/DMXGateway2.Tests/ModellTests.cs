@@ -72,6 +72,7 @@ namespace DMXGateway2.Tests
             Assert.Equal(Kanaele(projekt.Daten), Kanaele(gelesen));
             Assert.Equal(Adressen(projekt.Daten, true), Adressen(gelesen, true));
             DMXGruppe gruppe = Assert.Single(gelesen.DMXGruppen);
+            Assert.Equal(new[] { "DMXKanalMaster", "DMXKanal4Bit", "DMXKanal8Bit", "DMXKanal1Bit" }, gruppe.liKanal.Select(k => k.KanalName));
             Assert.Equal(10, gruppe.StartKanal);
             Assert.Equal(3, gruppe.AnzahlKanal);
             Assert.Equal("5 200 3 40", string.Format("{0} {1} {2} {3}", gruppe.Parameter.MinWert, gruppe.Parameter.MaxWert,

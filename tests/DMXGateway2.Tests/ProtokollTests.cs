@@ -208,10 +208,10 @@ namespace DMXGateway2.Tests
         }
 
         /// <summary>
-        /// XPortRecordReadWrite wie in FormDownload: Events anmelden, StartReadRecord00. Liefert das
-        /// erste Ereignis ("RecordReceived" oder "TransferError") und Record00.
+        /// XPortRecordReadWrite wie in FormDownload: Events anmelden, StartReadRecordNN. Liefert das
+        /// erste Ereignis ("RecordReceived" oder "TransferError") und RecordNN.
         /// </summary>
-        static string LeseRecord00(IPAddress _Adresse, out XPortRecord00 _Record00)
+        static string LeseRecord(IPAddress _Adresse, string _Nr, out XPortRecordBase _Record)
         {
             Type typ = Programm.GetType("DMXGateway2.XPort.XPortRecordReadWrite");
             object rw = typ.GetConstructor(new[] { typeof(IPAddress) }).Invoke(new object[] { _Adresse });
@@ -222,10 +222,10 @@ namespace DMXGateway2.Tests
                 Action<object, EventArgs> melde = (s, e) => ereignisse.Add(name);
                 ei.AddEventHandler(rw, Delegate.CreateDelegate(ei.EventHandlerType, melde.Target, melde.Method));
             }
-            typ.GetMethod("StartReadRecord00").Invoke(rw, null);
+            typ.GetMethod("StartReadRecord" + _Nr).Invoke(rw, null);
             string ereignis;
             Assert.True(ereignisse.TryTake(out ereignis, WARTEZEIT_MS), "kein Ereignis");
-            _Record00 = (XPortRecord00)typ.GetField("Record00").GetValue(rw);
+            _Record = (XPortRecordBase)typ.GetField("Record" + _Nr).GetValue(rw);
             return ereignis;
         }
 
@@ -234,10 +234,14 @@ namespace DMXGateway2.Tests
         {
             using (var gw = new GatewayStandInProzess())
             {
-                XPortRecord00 record00;
-                Assert.Equal("RecordReceived", LeseRecord00(IPAddress.Loopback, out record00));
+                XPortRecordBase record;
+                Assert.Equal("RecordReceived", LeseRecord(IPAddress.Loopback, "00", out record));
+                XPortRecord00 record00 = (XPortRecord00)record;
                 Assert.Equal(IPAddress.Loopback, record00.IPAddr);
                 Assert.Equal(gw.Port, record00.OwnIPPort);
+                // Auch die Antworten auf Record 08 und 09 melden sich
+                Assert.Equal("RecordReceived", LeseRecord(IPAddress.Loopback, "08", out record));
+                Assert.Equal("RecordReceived", LeseRecord(IPAddress.Loopback, "09", out record));
             }
         }
 
@@ -246,8 +250,8 @@ namespace DMXGateway2.Tests
         {
             using (var gw = new GatewayStandInProzess())
             {
-                XPortRecord00 record00;
-                Assert.Equal("TransferError", LeseRecord00(IPAddress.Parse("127.0.0.2"), out record00));
+                XPortRecordBase record;
+                Assert.Equal("TransferError", LeseRecord(IPAddress.Parse("127.0.0.2"), "00", out record));
             }
         }
 

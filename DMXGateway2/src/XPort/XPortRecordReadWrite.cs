@@ -32,6 +32,8 @@ namespace DMXGateway2.XPort
         public XPortRecord05 Record05;
         public XPortRecord06 Record06;
         public XPortRecord07 Record07;
+        public XPortRecord08 Record08;
+        public XPortRecord09 Record09;
 
         /// <summary>
         /// Konstruktor
@@ -47,6 +49,8 @@ namespace DMXGateway2.XPort
             Record05 = new XPortRecord05();
             Record06 = new XPortRecord06();
             Record07 = new XPortRecord07();
+            Record08 = new XPortRecord08();
+            Record09 = new XPortRecord09();
             m_Configuration = new XPortConfiguration();
             m_Configuration.Result += new EventHandler<XPortResult>(m_Configuration_Result);
         }
@@ -247,6 +251,14 @@ namespace DMXGateway2.XPort
                     case 0xD7: // Record 07 wurde gelesen
                         Record07.Received(_XPortResult.Data);
                         ggfXPortRecordReceived(XPortRecord.Record07);
+                        break;
+                    case 0xD8: // Record 08 wurde gelesen
+                        Record08.Received(_XPortResult.Data);
+                        ggfXPortRecordReceived(XPortRecord.Record08);
+                        break;
+                    case 0xD9: // Record 09 wurde gelesen
+                        Record09.Received(_XPortResult.Data);
+                        ggfXPortRecordReceived(XPortRecord.Record09);
                         break;
                     // Unknown reply commands are dropped without any event; a caller waiting for
                     // one would get nothing.
